@@ -299,7 +299,7 @@ namespace NorroDor.StreetDiagram
                 for (int i = 0; i < route.Count; i++)
                 {
                     RouteSectionData aSection = route[i];
-                    if (aSection.Type == RouteSectionData.RouteSectionType.Sidewalk)
+                    if (aSection.Type == RouteSectionData.RouteSectionType.Pavement)
                     {
                         int maxPedestrians = (int)Math.Floor(aSection.Width / 1.5);
                         if (maxPedestrians > 0)
@@ -329,8 +329,8 @@ namespace NorroDor.StreetDiagram
             {
                 for (int i = 0; i < route.Count; i++)
                 {
-                    if (route[i].Type == RouteSectionData.RouteSectionType.Median | route[i].Type == RouteSectionData.RouteSectionType.SharedPath |
-                        route[i].Type == RouteSectionData.RouteSectionType.Sidewalk)
+                    if (route[i].Type == RouteSectionData.RouteSectionType.Reservation | route[i].Type == RouteSectionData.RouteSectionType.Shared |
+                        route[i].Type == RouteSectionData.RouteSectionType.Pavement)
                     {
                         if (route[i].TreesEnabled)
                         {
@@ -349,12 +349,12 @@ namespace NorroDor.StreetDiagram
             {
                 RouteSectionData aSection = route[i];
                 double dmax = 3;
-                if (aSection.Type == RouteSectionData.RouteSectionType.Bicycle)
+                if (aSection.Type == RouteSectionData.RouteSectionType.CycleLane)
                 {
                     dmax = 1.2;
                 }
                 int CarMax = (int)Math.Floor(aSection.Width / dmax);
-                if (aSection.Type == RouteSectionData.RouteSectionType.Bicycle)
+                if (aSection.Type == RouteSectionData.RouteSectionType.CycleLane)
                 {
                     CarMax = Math.Min(2, CarMax);
                 }
@@ -366,7 +366,7 @@ namespace NorroDor.StreetDiagram
                     for (int j = 0; j < CarMax; j++)
                     {
                         int X = (int)((route.XBarLeft(i) + (CarIntervalX * (j + 0.5))) * scale) + DrawingRectangle.X;
-                        if (aSection.Type == RouteSectionData.RouteSectionType.GenericDriving)
+                        if (aSection.Type == RouteSectionData.RouteSectionType.Carriageway)
                         {
                             if (isFacingAway)
                             {                                
@@ -377,7 +377,7 @@ namespace NorroDor.StreetDiagram
                                 SVGImageManager.Instance.carFront.Draw(g, X, Y, scale);
                             }
                         }
-                        else if (aSection.Type == RouteSectionData.RouteSectionType.Transit)
+                        else if (aSection.Type == RouteSectionData.RouteSectionType.BusLane)
                         {
                             if (isFacingAway)
                             {
@@ -388,7 +388,7 @@ namespace NorroDor.StreetDiagram
                                 SVGImageManager.Instance.busFront.Draw(g, X, Y, scale);
                             }                            
                         }
-                        else if (aSection.Type == RouteSectionData.RouteSectionType.Bicycle)
+                        else if (aSection.Type == RouteSectionData.RouteSectionType.CycleLane)
                         {
                             if (isFacingAway)
                             {                                

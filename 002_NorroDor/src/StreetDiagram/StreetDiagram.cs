@@ -485,7 +485,7 @@ namespace NorroDor.StreetDiagram
                     // remove if changes to parking while busy
                     if (acar.Type == 0)
                     {
-                        if (asec.Width < 2.6 || asec.Type != RouteSectionData.RouteSectionType.BUS)
+                        if (asec.Width < 2.6 || asec.Type != RouteSectionData.RouteSectionType.BusLane)
                         {
                             bRemove = true;
                         }
@@ -493,7 +493,7 @@ namespace NorroDor.StreetDiagram
                     // remove if changes to parking while busy    
                     if (acar.Type == 1)
                     {
-                        if (asec.Width < 1.6 || asec.Type != RouteSectionData.RouteSectionType.TRAFFIC)
+                        if (asec.Width < 1.6 || asec.Type != RouteSectionData.RouteSectionType.Carriageway)
                         {
                             bRemove = true;
                         }
@@ -501,7 +501,7 @@ namespace NorroDor.StreetDiagram
                     // remove if changes to parking while busy    
                     if (acar.Type == 2)
                     {
-                        if (asec.Width < 0.3 || asec.Type != RouteSectionData.RouteSectionType.Bicycle)
+                        if (asec.Width < 0.3 || asec.Type != RouteSectionData.RouteSectionType.CycleLane)
                         {
                             bRemove = true;
                         }
@@ -564,9 +564,9 @@ namespace NorroDor.StreetDiagram
                             (acar.Type == 1 && route[acar.SectionIndex].Width < 1.6) ||
                             (acar.Type == 2 && route[acar.SectionIndex].Width < 0.3))
                             bRemoveCar = true; //too narrow for cars to drive
-                        if ((acar.Type == 0 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.BUS) ||
-                            (acar.Type == 1 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.TRAFFIC) ||
-                            (acar.Type == 2 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.Bicycle))
+                        if ((acar.Type == 0 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.BusLane) ||
+                            (acar.Type == 1 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.Carriageway) ||
+                            (acar.Type == 2 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.CycleLane))
                             bRemoveCar = true; //section type has changed
                         if (acar.Progress < -0.5 || acar.Progress > CAR_END_PROGRESS)
                             bRemoveCar = true;
@@ -601,9 +601,9 @@ namespace NorroDor.StreetDiagram
             for (int i = 0; i < route.Count; i++)
             {
                 var asec = route[i];
-                if (asec.Type == RouteSectionData.RouteSectionType.TRAFFIC ||
-                    asec.Type == RouteSectionData.RouteSectionType.BUS ||
-                    asec.Type == RouteSectionData.RouteSectionType.Bicycle)
+                if (asec.Type == RouteSectionData.RouteSectionType.Carriageway ||
+                    asec.Type == RouteSectionData.RouteSectionType.BusLane ||
+                    asec.Type == RouteSectionData.RouteSectionType.CycleLane)
                 {
                     double maxDistanceTravelled = Double.MaxValue;
                     bool bIsAwayCar = route.IsTravelDirectionAway(i);
@@ -619,14 +619,14 @@ namespace NorroDor.StreetDiagram
                     }
 
                     maxDistanceTravelled = maxDistanceTravelled * bmpTopDownView.Height / (Scale * route.GetTrafficSpeed(i));
-                    if ((asec.Type == RouteSectionData.RouteSectionType.TRAFFIC && maxDistanceTravelled > NextCarInterval)
+                    if ((asec.Type == RouteSectionData.RouteSectionType.Carriageway && maxDistanceTravelled > NextCarInterval)
                         || maxDistanceTravelled > NextCarInterval * 8)
                     {
                         //add new car because intervals have passed or is first time in 
                         CarData acar = new CarData();
-                        if (asec.Type == RouteSectionData.RouteSectionType.BUS)
+                        if (asec.Type == RouteSectionData.RouteSectionType.BusLane)
                             acar.Type = 0;
-                        else if (asec.Type == RouteSectionData.RouteSectionType.TRAFFIC)
+                        else if (asec.Type == RouteSectionData.RouteSectionType.Carriageway)
                             acar.Type = 1;
                         else
                             acar.Type = 2;

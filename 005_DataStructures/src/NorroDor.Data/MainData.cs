@@ -162,6 +162,7 @@ namespace NorroDor.DataStructures
                                 tmpRouteSectionData.Width = float.Parse(reader["CentralReservationWidth"]);
                                 tmpMainData.Length = float.Parse(reader["Length"]);
                                 tmpMainData.Notes = reader["Notes"];
+                                tmpMainData.Add(tmpRouteSectionData);
                             }
                             break;
 			        }

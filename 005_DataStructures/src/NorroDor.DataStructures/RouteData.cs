@@ -119,6 +119,7 @@ namespace NorroDor.DataStructures
             writer.WriteAttributeString("ShowScale", ShowScale.ToString());
             writer.WriteAttributeString("ShowPedestrians", ShowPedestrians.ToString());
             writer.WriteAttributeString("ShowVehicles", ShowVehicles.ToString());
+            writer.WriteAttributeString("ShowTrees", ShowTrees.ToString());
             writer.WriteAttributeString("ShowTreesShaded", ShowTreesShaded.ToString());
             writer.WriteAttributeString("LeftBuildingName", LeftBuildingName.ToString());
             writer.WriteAttributeString("LeftBuildingDepth", LeftBuildingDepth.ToString());
@@ -284,6 +285,14 @@ namespace NorroDor.DataStructures
             catch
             {
                 ShowVehicles = true;
+            }
+            try
+            {
+                ShowTrees = bool.Parse(reader["ShowTrees"]);
+            }
+            catch
+            {
+                ShowTrees = true;
             }
             try
             {
@@ -721,6 +730,7 @@ namespace NorroDor.DataStructures
             toRouteData.Length = fromRouteData.Length;
             toRouteData.isDrivingOnLeft = fromRouteData.isDrivingOnLeft;
             toRouteData.Notes = fromRouteData.Notes;
+            toRouteData.ID = fromRouteData.ID;
             toRouteData.ShowTitle = fromRouteData.ShowTitle;
             toRouteData.ShowCrossSection = fromRouteData.ShowCrossSection;
             toRouteData.ShowRuler = fromRouteData.ShowRuler;
@@ -747,8 +757,14 @@ namespace NorroDor.DataStructures
             toRouteData.isLeftEntranceTotal = fromRouteData.isLeftEntranceTotal;
             toRouteData.RightEntrances = fromRouteData.RightEntrances;
             toRouteData.isRightEntranceTotal = fromRouteData.isRightEntranceTotal;
+            toRouteData.UnitsPerEntrance = fromRouteData.UnitsPerEntrance;
             toRouteData.SunAzimuth = fromRouteData.SunAzimuth;
             toRouteData.SunAltitude = fromRouteData.SunAltitude;
+            toRouteData.SunLocationName = fromRouteData.SunLocationName;
+            toRouteData.SunLatitude = fromRouteData.SunLatitude;
+            toRouteData.SunLongitude = fromRouteData.SunLongitude;
+            toRouteData.SunGMToffset = fromRouteData.SunGMToffset;
+            toRouteData.SunLocationDateTime = fromRouteData.SunLocationDateTime;
 
             toRouteData.ShadowColor = fromRouteData.ShadowColor;
             toRouteData.isShowShadow = fromRouteData.isShowShadow;

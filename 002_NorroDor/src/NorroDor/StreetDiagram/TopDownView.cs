@@ -76,9 +76,9 @@ namespace NorroDor.StreetDiagram
                 {
                     if (aRoute[i].TreesEnabled && aRoute[i].TreesSpacing > 0)
                     {
-                        if (aRoute[i].Type == RouteSectionData.RouteSectionType.Bus |
-                                 aRoute[i].Type == RouteSectionData.RouteSectionType.Bike |
-                                   aRoute[i].Type == RouteSectionData.RouteSectionType.Car)
+                        if (aRoute[i].Type == RouteSectionData.RouteSectionType.Pavement |
+                                 aRoute[i].Type == RouteSectionData.RouteSectionType.Reservation |
+                                   aRoute[i].Type == RouteSectionData.RouteSectionType.Shared)
                         {
 
                             TreesCount = (int)Math.Floor(DrawingRectangle.Height / (Scale * aRoute[i].TreesSpacing));
@@ -143,25 +143,25 @@ namespace NorroDor.StreetDiagram
             int DoubledY = 0;
             int DoubledX = 0;
 
-            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType._Parallel)
+            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType.Parallel)
                 DoubledY = (int)(Scale * 2); // This needs to be an X, but the DrawParallelSpace draws the full length - we may use this later
 
-            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType._90)
+            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType.Degree90)
                 DoubledX = (int)(Scale * 5);
 
-            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType._60)
+            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType.Degree60)
             {
                 DoubledX = (int)(Scale * 4.330127019);
                 DoubledY = -(int)(Scale * 0.3867513459);
             }
 
-            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType._45)
+            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType.Degree45)
             {
                 DoubledX = (int)(Scale * 3.535533906);
                 DoubledY = -(int)(Scale * 0);
             }
 
-            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType._30)
+            if (aRouteSection.ParkingConfiguration == RouteSectionData.ParkingConfigurationType.Degree30)
             {
                 DoubledX = (int)(Scale * 2.5);
                 DoubledY = -(int)(Scale * 0.6698729811);
@@ -219,19 +219,19 @@ namespace NorroDor.StreetDiagram
         }
         private void DrawParkingSpace(Graphics g, Pen aPen, int X, int Y, double Scale, RouteSectionData.ParkingConfigurationType aParkingConfigurationType, Boolean isBackwardDiagonal)
         {
-            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType._Parallel)
+            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType.Parallel)
                 DrawParallelSpace(g, aPen, X, Y, Scale);
 
-            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType._90)
+            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType.Degree90)
                 Draw90DegreeSpace(g, aPen, X, Y, Scale);
 
-            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType._60)
+            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType.Degree60)
                 Draw60DegreeSpace(g, aPen, X, Y, Scale, isBackwardDiagonal);
 
-            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType._45)
+            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType.Degree45)
                 Draw45DegreeSpace(g, aPen, X, Y, Scale, isBackwardDiagonal);
 
-            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType._30)
+            if (aParkingConfigurationType == RouteSectionData.ParkingConfigurationType.Degree30)
                 Draw30DegreeSpace(g, aPen, X, Y, Scale, isBackwardDiagonal);
         }
 

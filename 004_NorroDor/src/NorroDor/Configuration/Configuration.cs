@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using NorroDor.DataStructures;
 
 
@@ -93,6 +95,7 @@ namespace NorroDor.Configuration
             aRouteData.DefaultBusLane = BusLaneDefault.CopyToSectionData(aRouteData.DefaultBusLane);
             aRouteData.DefaultCycleLane = CycleLaneDefault.CopyToSectionData(aRouteData.DefaultCycleLane);
             aRouteData.DefaultParking = ParkingDefault.CopyToSectionData(aRouteData.DefaultParking);
+            aRouteData.isDrivingOnLeft = isDrivingOnLeft.BoolValue;
         }
         public void CopyFromRouteData(RouteData aRouteData)
         {
@@ -103,6 +106,7 @@ namespace NorroDor.Configuration
             BusLaneDefault.CopyFromSectionData(aRouteData.DefaultBusLane);
             CycleLaneDefault.CopyFromSectionData(aRouteData.DefaultCycleLane);
             ParkingDefault.CopyFromSectionData(aRouteData.DefaultParking);
+            isDrivingOnLeft.Value = aRouteData.isDrivingOnLeft;
         }
 
 
@@ -322,6 +326,72 @@ namespace NorroDor.Configuration
             PrintFitToPage.Value = aRoute.PrintFitToPage;
             PrintLandscape.Value = aRoute.PrintLandscape;
             PrintStats.Value = aRoute.PrintStats;
+        }
+    }
+
+    public class ConfigurationSettingsRunTime : ConfigurationSettingsGroup
+    {
+        // The state of the current session (not saved)
+        public string LoadedFileName = "";
+        public bool LoadedFileModified = false;
+
+        // The settings in this group
+        public ConfigurationSetting StartWithDefaultStreet;
+        public ConfigurationSetting RecentFiles;
+        public ConfigurationSetting DrawingLabelFormat;
+        public ConfigurationSetting UnitSystem;
+        public ConfigurationSetting DatabaseURL;
+
+        public ConfigurationSettingsRunTime(string aName) : base(aName)
+        {
+            StartWithDefaultStreet = Add("StartWithDefaultStreet", true);
+            RecentFiles = Add("RecentFiles", new string[] { "", "", "", "", "" });
+            DrawingLabelFormat = Add("DrawingLabelFormat", "0.##");
+            UnitSystem = Add("UnitSystem", "UK (Metric)");
+            DatabaseURL = Add("DatabaseURL", "https://www.streetdatabase.example/api/api/street/search/");
+        }
+
+        public string GetVersionString()
+        {
+            // the version of the program; drop the source revision the build appends after '+'
+            return Application.ProductVersion.Split('+')[0];
+        }
+
+        // shortens a path to aMaxLength characters: the root, "..." and as many of the last folders as fit
+        public static string AbbreviatedString(string aPath, int aMaxLength)
+        {
+            if (aPath.Length <= aMaxLength)
+            {
+                return aPath;
+            }
+            string sStart = Path.GetPathRoot(aPath) + "...";
+            string sEnd = aPath.Substring(aPath.Length - (aMaxLength - sStart.Length));
+            int iSeparator = sEnd.IndexOfAny(new char[] { '\\', '/' });
+            if (iSeparator > 0)
+            {
+                sEnd = sEnd.Substring(iSeparator);
+            }
+            return sStart + sEnd;
+        }
+    }
+
+    public class ConfigurationSettingsAppearance : ConfigurationSettingsGroup
+    {
+        public ConfigurationSetting WindowHeight;
+        public ConfigurationSetting WindowWidth;
+        public ConfigurationSetting isMaximized;
+        public ConfigurationSetting LeftPanelWidth;
+        public ConfigurationSetting BottomPanelHeight;
+        public ConfigurationSetting AppearanceStyle;
+
+        public ConfigurationSettingsAppearance(string aName) : base(aName)
+        {
+            WindowHeight = Add("WindowHeight", 757);
+            WindowWidth = Add("WindowWidth", 1149);
+            isMaximized = Add("isMaximized", false);
+            LeftPanelWidth = Add("LeftPanelWidth", 200);
+            BottomPanelHeight = Add("BottomPanelHeight", 200);
+            AppearanceStyle = Add("AppearanceStyle", "Skin: DevExpress Style");
         }
     }
 

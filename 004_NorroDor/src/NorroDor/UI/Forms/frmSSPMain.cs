@@ -452,6 +452,7 @@ namespace NorroDor.UI.Forms
 			{
 				MessageBox.Show(this, "Failed to start the default mail client.\r\nPlease report the bug or an issue by sending an email to\r\n" + email +"\r\nwith the description of the bug.", "NorroDor - Failed to start email cleint.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				frmDialogEmailFailed frmEmailFailed = new frmDialogEmailFailed();
+				frmEmailFailed.ShowDialog(this);
 			}
 
 		}

@@ -13,7 +13,6 @@ using NorroDor.Configuration;
 using NorroDor.DataStructures;
 using NorroDor.Resources.Images;
 using NorroDor.Resources.Sounds;
-using NorroDor.StaticTools;
 using NorroDor.Units;
 
 

@@ -186,12 +186,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel7
             // 
             this.unitLabel7.AutoSize = true;
-            this.unitLabel7.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel7.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel7.Location = new System.Drawing.Point(136, 188);
             this.unitLabel7.MainText = null;
             this.unitLabel7.MeasurementName = "Length";
             this.unitLabel7.Name = "unitLabel7";
-            this.unitLabel7.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel7.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel7.Size = new System.Drawing.Size(15, 13);
             this.unitLabel7.TabIndex = 48;
             // 
@@ -215,12 +215,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel8
             // 
             this.unitLabel8.AutoSize = true;
-            this.unitLabel8.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel8.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel8.Location = new System.Drawing.Point(136, 164);
             this.unitLabel8.MainText = null;
             this.unitLabel8.MeasurementName = "Length";
             this.unitLabel8.Name = "unitLabel8";
-            this.unitLabel8.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel8.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel8.Size = new System.Drawing.Size(15, 13);
             this.unitLabel8.TabIndex = 45;
             // 
@@ -263,12 +263,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel6
             // 
             this.unitLabel6.AutoSize = true;
-            this.unitLabel6.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel6.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel6.Location = new System.Drawing.Point(136, 108);
             this.unitLabel6.MainText = null;
             this.unitLabel6.MeasurementName = "Length";
             this.unitLabel6.Name = "unitLabel6";
-            this.unitLabel6.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel6.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel6.Size = new System.Drawing.Size(15, 13);
             this.unitLabel6.TabIndex = 40;
             // 
@@ -292,12 +292,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel5
             // 
             this.unitLabel5.AutoSize = true;
-            this.unitLabel5.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel5.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel5.Location = new System.Drawing.Point(136, 84);
             this.unitLabel5.MainText = null;
             this.unitLabel5.MeasurementName = "Length";
             this.unitLabel5.Name = "unitLabel5";
-            this.unitLabel5.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel5.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel5.Size = new System.Drawing.Size(15, 13);
             this.unitLabel5.TabIndex = 37;
             // 
@@ -321,12 +321,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel4
             // 
             this.unitLabel4.AutoSize = true;
-            this.unitLabel4.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel4.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel4.Location = new System.Drawing.Point(136, 60);
             this.unitLabel4.MainText = null;
             this.unitLabel4.MeasurementName = "Length";
             this.unitLabel4.Name = "unitLabel4";
-            this.unitLabel4.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel4.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel4.Size = new System.Drawing.Size(15, 13);
             this.unitLabel4.TabIndex = 34;
             // 
@@ -350,12 +350,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel3
             // 
             this.unitLabel3.AutoSize = true;
-            this.unitLabel3.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel3.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel3.Location = new System.Drawing.Point(136, 36);
             this.unitLabel3.MainText = null;
             this.unitLabel3.MeasurementName = "Length";
             this.unitLabel3.Name = "unitLabel3";
-            this.unitLabel3.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel3.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel3.Size = new System.Drawing.Size(15, 13);
             this.unitLabel3.TabIndex = 31;
             // 
@@ -436,12 +436,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel9
             // 
             this.unitLabel9.AutoSize = true;
-            this.unitLabel9.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel9.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel9.Location = new System.Drawing.Point(176, 60);
             this.unitLabel9.MainText = null;
             this.unitLabel9.MeasurementName = "Length";
             this.unitLabel9.Name = "unitLabel9";
-            this.unitLabel9.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel9.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel9.Size = new System.Drawing.Size(15, 13);
             this.unitLabel9.TabIndex = 54;
             // 
@@ -567,12 +567,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel2
             // 
             this.unitLabel2.AutoSize = true;
-            this.unitLabel2.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel2.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel2.Location = new System.Drawing.Point(176, 92);
             this.unitLabel2.MainText = null;
             this.unitLabel2.MeasurementName = "Length";
             this.unitLabel2.Name = "unitLabel2";
-            this.unitLabel2.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel2.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel2.Size = new System.Drawing.Size(15, 13);
             this.unitLabel2.TabIndex = 20;
             // 
@@ -601,12 +601,12 @@ namespace NorroDor.UI.Panels.Options {
             // unitLabel1
             // 
             this.unitLabel1.AutoSize = true;
-            this.unitLabel1.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.Normal;
+            this.unitLabel1.LabelType = NorroDor.Controls.UnitLabel.LabelTypes.UnitOnly;
             this.unitLabel1.Location = new System.Drawing.Point(176, 68);
             this.unitLabel1.MainText = null;
             this.unitLabel1.MeasurementName = "Length";
             this.unitLabel1.Name = "unitLabel1";
-            this.unitLabel1.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.March;
+            this.unitLabel1.SeparatorType = NorroDor.Controls.UnitLabel.SeparatorTypes.Space;
             this.unitLabel1.Size = new System.Drawing.Size(15, 13);
             this.unitLabel1.TabIndex = 16;
             // 

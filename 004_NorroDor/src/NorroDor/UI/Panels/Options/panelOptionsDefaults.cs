@@ -226,20 +226,20 @@ namespace NorroDor.UI.Panels.Options {
 
             if (aRouteSectionData.CostConstructionPerLength) { 
                 cboConstructionCost.SelectedIndex = 0;
-                txtConstructionCost.MeasurementName = "CostPerLength";
+                txtConstructionCost.MeasurementName = "CurrencyPerLength";
             }  else { 
                 cboConstructionCost.SelectedIndex = 1;
-                txtConstructionCost.MeasurementName = "CostPerArea";
+                txtConstructionCost.MeasurementName = "CurrencyPerArea";
             }
             txtConstructionCost.DoubleValueSI = aRouteSectionData.CostConstruction;
            
             
             if (aRouteSectionData.CostMaintenancePerLength) {
                 cboMaintenanceCost.SelectedIndex = 0;
-                txtMaintenanceCost.MeasurementName = "CostPerLength";
+                txtMaintenanceCost.MeasurementName = "CurrencyPerLength";
             } else { 
                 cboMaintenanceCost.SelectedIndex = 1;
-                txtMaintenanceCost.MeasurementName = "CostPerArea";
+                txtMaintenanceCost.MeasurementName = "CurrencyPerArea";
             }
             txtMaintenanceCost.DoubleValueSI = aRouteSectionData.CostMaintenance;
             txtColor.Color = aRouteSectionData.AppearanceColor;

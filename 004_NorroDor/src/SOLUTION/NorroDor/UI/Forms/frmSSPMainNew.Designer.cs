@@ -73,6 +73,7 @@ namespace NorroDor.UI.Forms
             this.mnu_help_search = new DevExpress.XtraBars.BarButtonItem();
             this.mnu_help_about = new DevExpress.XtraBars.BarButtonItem();
             this.mnu_help_aboutcitycad = new DevExpress.XtraBars.BarButtonItem();
+            this.mnu_file_bug = new DevExpress.XtraBars.BarButtonItem();
             this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.ribbonPageGroupFile = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonPageGroupEdit = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -149,9 +150,10 @@ namespace NorroDor.UI.Forms
             this.mnu_help_index,
             this.mnu_help_search,
             this.mnu_help_about,
-            this.mnu_help_aboutcitycad});
+            this.mnu_help_aboutcitycad,
+            this.mnu_file_bug});
             this.ribbon.Location = new System.Drawing.Point(0, 0);
-            this.ribbon.MaxItemId = 47;
+            this.ribbon.MaxItemId = 48;
             this.ribbon.Name = "ribbon";
             this.ribbon.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPage1});
@@ -457,6 +459,7 @@ namespace NorroDor.UI.Forms
             this.popupMenuHelp.ItemLinks.Add(this.mnu_help_contents);
             this.popupMenuHelp.ItemLinks.Add(this.mnu_help_about, true);
             this.popupMenuHelp.ItemLinks.Add(this.mnu_help_aboutcitycad);
+            this.popupMenuHelp.ItemLinks.Add(this.mnu_file_bug, true);
             this.popupMenuHelp.Name = "popupMenuHelp";
             this.popupMenuHelp.Ribbon = this.ribbon;
             // 
@@ -490,6 +493,12 @@ namespace NorroDor.UI.Forms
             this.mnu_help_aboutcitycad.Caption = "About CityCAD";
             this.mnu_help_aboutcitycad.Id = 46;
             this.mnu_help_aboutcitycad.Name = "mnu_help_aboutcitycad";
+            // 
+            // mnu_file_bug
+            // 
+            this.mnu_file_bug.Caption = "Report a bug";
+            this.mnu_file_bug.Id = 47;
+            this.mnu_file_bug.Name = "mnu_file_bug";
             // 
             // ribbonPage1
             // 
@@ -730,6 +739,7 @@ namespace NorroDor.UI.Forms
         private DevExpress.XtraBars.BarButtonItem mnu_help_search;
         private DevExpress.XtraBars.BarButtonItem mnu_help_about;
         private DevExpress.XtraBars.BarButtonItem mnu_help_aboutcitycad;
+        private DevExpress.XtraBars.BarButtonItem mnu_file_bug;
         private DevExpress.XtraBars.Docking.DockPanel dockPanelDatabase;
         private DevExpress.XtraBars.Docking.ControlContainer controlContainer2;
     }

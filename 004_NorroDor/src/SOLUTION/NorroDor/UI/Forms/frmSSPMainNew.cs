@@ -336,7 +336,7 @@ namespace NorroDor.UI.Forms
             if (frmPreferences == null)
                 frmPreferences = new frmSSPPreferences(mainData);
 
-            if (SelectedIndex > 0)
+            if (SelectedIndex >= 0)
                 frmPreferences.SelectedIndex = SelectedIndex;
 
             frmPreferences.ReadFromDataStructure(mainData[0]);
@@ -393,6 +393,7 @@ namespace NorroDor.UI.Forms
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
                 frmDialogEmailFailed dialog = new frmDialogEmailFailed();
+                dialog.ShowDialog(this);
             }
         }
 
@@ -499,6 +500,7 @@ namespace NorroDor.UI.Forms
             mnu_help_index.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_index_ItemClick);
             mnu_help_about.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_about_ItemClick);
             mnu_help_aboutcitycad.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_aboutcitycad_ItemClick);
+            mnu_file_bug.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_file_bug_ItemClick);
 
             Configuration.Configuration.Instance.OnConfigurationChange += new Configuration.Configuration.ConfigurationChange(Instance_OnConfigurationChange);
 
@@ -562,6 +564,7 @@ namespace NorroDor.UI.Forms
             mnu_help_index.ItemClick -= new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_index_ItemClick);
             mnu_help_about.ItemClick -= new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_about_ItemClick);
             mnu_help_aboutcitycad.ItemClick -= new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_help_aboutcitycad_ItemClick);
+            mnu_file_bug.ItemClick -= new DevExpress.XtraBars.ItemClickEventHandler(this.mnu_file_bug_ItemClick);
 
             Configuration.Configuration.Instance.OnConfigurationChange -= new Configuration.Configuration.ConfigurationChange(Instance_OnConfigurationChange);
 

@@ -132,7 +132,7 @@ namespace NorroDor.UI.Panels.Output
 
 			string requestText = "{\"width\": " + lastQueriedWidth.ToString("0.###") + "}";
 
-			string url = databaseURL;
+			string url = Configuration.Configuration.Instance.RunTimeSettings.DatabaseURL.StringValue;
 			this.asyncHttpControl.Post(url, requestText);
 		}
 

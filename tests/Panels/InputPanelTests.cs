@@ -1,0 +1,169 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using NorroDor.Controls;
+using NorroDor.DataStructures;
+using NorroDor.UI.Panels.Input;
+using NorroDor.Units;
+using Xunit;
+using Config = NorroDor.Configuration.Configuration;
+
+namespace NorroDor.Tests.Panels
+{
+    // The input panel joined as frmSSPMainNew does: every change is written to the street and read back.
+    public class InputPanelTests : IDisposable
+    {
+        private readonly MainData mainData = new MainData();
+        private readonly panelInput panel = new panelInput { Dock = DockStyle.Fill };
+        private readonly Form form = new Form { Size = new Size(360, 700) };
+        private RouteData Route => mainData[0];
+
+        public InputPanelTests()
+        {
+            UnitService.Instance.SetUnitSystem("UK (Metric)");
+            // a new street, as the main window makes it
+            mainData.ShadingTypes.PopulateWithHatchStyles();
+            Config.Instance.DefaultsSettings.CopyToRouteData(Route);
+            panel.panelGridInput.RefreshWithShadings(mainData);
+            panel.onValueChanged += (sender, appearanceChanged) =>
+            {
+                if (appearanceChanged)
+                {
+                    panel.WriteToDataStructure(Route, sender);
+                    panel.ReadFromDataStructure(Route, mainData);
+                }
+            };
+            panel.ReadFromDataStructure(Route, mainData);
+            form.Controls.Add(panel);
+            form.Show();
+        }
+
+        public void Dispose() => form.Dispose();
+
+        private static T Field<T>(object aOwner, string aName) =>
+            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(aOwner);
+
+        private static T Find<T>(Control aRoot, string aName) where T : Control => (T)aRoot.Controls.Find(aName, true)[0];
+
+        private TreeList Tree => Field<TreeList>(panel.panelGridInput, "treeList");
+
+        private void Click(string aBarItem)
+        {
+            object item = Field<object>(panel.panelGridInput, aBarItem);
+            item.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+        }
+
+        private void Select(int aIndex)
+        {
+            Tree.SetFocusedNode(Tree.Nodes[aIndex]);
+        }
+
+        [Fact]
+        public void GeneralEditsReachTheStreet()
+        {
+            Control general = Field<Control>(panel, "panelGeneral");
+            Find<TextBox>(general, "txtName").Text = "High Street";
+            Find<UnitTextBox>(general, "txtOrientation").Text = "90";
+            Find<UnitTextBox>(general, "txtLength").Text = "120";
+
+            Assert.Equal("High Street", Route.Name);
+            Assert.Equal(90f, Route.Orientation);
+            Assert.Equal(120f, Route.Length);
+            // the side captions follow the orientation
+            Assert.Equal("Left Side (N)", Find<Control>(panel, "tabPageLeft").Text);
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("wide")]
+        public void WidthFieldRefusesEmptyOrNonNumericText(string aText)
+        {
+            Route.Clear();
+            panel.ReadFromDataStructure(Route, mainData);
+            Click("cmdBarAddCarriageway");
+            float width = Route[0].Width;
+
+            // a click on the element's width opens its editor; a click elsewhere commits it
+            TreeList tree = Tree;
+            int x = tree.Columns[0].Width + tree.Columns[1].Width / 2;
+            int y = Enumerable.Range(0, tree.Height).First(i => tree.CalcHitInfo(new Point(x, i)).Node == tree.Nodes[0]);
+            Mouse(tree, "OnMouseDown", x, y);
+            Mouse(tree, "OnMouseUp", x, y);
+            tree.Controls.OfType<TextBox>().Single(t => t.Visible).Text = aText;
+            Mouse(tree, "OnMouseDown", x, tree.Height - 2);
+
+            Assert.Equal(width, Route[0].Width);
+            Assert.Equal(width, (float)Tree.Nodes[0].GetValue(Tree.Columns[1]));
+        }
+
+        private static void Mouse(Control aControl, string aEvent, int aX, int aY) =>
+            typeof(Control).GetMethod(aEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0) });
+
+        [Fact]
+        public void BuildingSideIsEditedAndMirrored()
+        {
+            Control left = Field<Control>(panel.panelStreetEnclosure, "panelLeftBuilding");
+            Find<TextBox>(left, "txtName").Text = "Terrace";
+            Find<UnitTextBox>(left, "txtDepth").Text = "12";
+            Find<UnitTextBox>(left, "txtHeight").Text = "9";
+            Find<Button>(left, "cmdMirror").PerformClick();
+
+            Assert.Equal("Terrace", Route.LeftBuildingName);
+            Assert.Equal(12f, Route.LeftBuildingDepth);
+            Assert.Equal(9f, Route.RightBuildingHeight);
+            Assert.Equal("Terrace", Find<TextBox>(Field<Control>(panel.panelStreetEnclosure, "panelRightBuilding"), "txtName").Text);
+        }
+
+        [Fact]
+        public void EntrancesSwitchBetweenTotalAndPerLength()
+        {
+            Route.Length = 200;
+            panel.ReadFromDataStructure(Route, mainData);
+            Control left = Field<Control>(panel.panelStreetEnclosure, "panelLeftBuilding");
+            Find<UnitTextBox>(left, "txtEntrances").Text = "10";
+            Find<DevExpress.XtraEditors.ComboBoxEdit>(left, "cboEntrances").SelectedIndex = 1;
+
+            Assert.False(Route.isLeftEntranceTotal);
+            Assert.Equal(0.05f, Route.LeftEntrances, 4);
+        }
+
+        [Fact]
+        public void ElementsAreAddedRemovedAndReordered()
+        {
+            Route.Clear();
+            panel.ReadFromDataStructure(Route, mainData);
+            foreach (string item in new[] { "cmdBarAddPavement", "cmdBarAddCarriageway", "cmdBarAddReservation", "cmdBarAddSharedSurface", "cmdBarAddBusLane", "cmdBarAddCycleLane", "cmdBarAddParking" })
+                Click(item);
+            Assert.Equal(new[] { "Pavement", "Carriageway", "Reservation", "Shared", "BusLane", "CycleLane", "Parking" },
+                Route.Cast<RouteSectionData>().Select(s => s.Type.ToString()));
+
+            Select(1);
+            Click("cmdBarRemove");
+            Select(0);
+            Click("cmdBarDown");
+            Assert.Equal(new[] { "Reservation", "Pavement", "Shared" }, Route.Cast<RouteSectionData>().Take(3).Select(s => s.Type.ToString()));
+
+            TreeListNode width = Tree.Nodes[1];
+            width.SetValue(Tree.Columns[1], 3.5f);
+            panel.WriteToDataStructure(Route);
+            Assert.Equal(3.5f, Route[1].Width);
+        }
+
+        [Fact]
+        public void NarrowParkingIsWidenedToItsMinimum()
+        {
+            Route.Clear();
+            panel.ReadFromDataStructure(Route, mainData);
+            Click("cmdBarAddParking");
+            Tree.Nodes[0].SetValue(Tree.Columns[1], 0.5f);
+            panel.WriteToDataStructure(Route);
+
+            Assert.Equal((float)Route[0].GetMinParkingWidth(), Route[0].Width);
+            Assert.True(Route[0].Width > 0.5f);
+        }
+    }
+}
