@@ -175,9 +175,9 @@ namespace NorroDor.Tests.Forms
                 }
             };
 
-            int[] sunLeft = shadow(270f, true), sunRight = shadow(90f, true), hidden = shadow(90f, false);
-            Assert.True(sunLeft[1] > sunLeft[0]);    // the right building's shadow falls across the street to the left
-            Assert.True(sunRight[0] > sunRight[1]);
+            int[] toLeft = shadow(270f, true), toRight = shadow(90f, true), hidden = shadow(90f, false);
+            Assert.True(toLeft[1] > toLeft[0]);      // the right building's shadow falls across the street to the left
+            Assert.True(toRight[0] > toRight[1]);
             Assert.Equal(new[] { 0, 0 }, hidden);
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using NorroDor.Controls;
 using NorroDor.DataStructures;
 using NorroDor.UI.Panels.Input;
@@ -62,6 +61,9 @@ namespace NorroDor.Tests.Panels
             Tree.SetFocusedNode(Tree.Nodes[aIndex]);
         }
 
+        private static void Mouse(Control aControl, string aEvent, int aX, int aY) =>
+            typeof(Control).GetMethod(aEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0) });
+
         [Fact]
         public void GeneralEditsReachTheStreet()
         {
@@ -69,10 +71,13 @@ namespace NorroDor.Tests.Panels
             Find<TextBox>(general, "txtName").Text = "High Street";
             Find<UnitTextBox>(general, "txtOrientation").Text = "90";
             Find<UnitTextBox>(general, "txtLength").Text = "120";
+            Find<RichTextBox>(panel, "txtNotes").Text = "Two bus stops";
+            panel.WriteToDataStructure(Route); // as saving does
 
             Assert.Equal("High Street", Route.Name);
             Assert.Equal(90f, Route.Orientation);
             Assert.Equal(120f, Route.Length);
+            Assert.Equal("Two bus stops", Route.Notes);
             // the side captions follow the orientation
             Assert.Equal("Left Side (N)", Find<Control>(panel, "tabPageLeft").Text);
         }
@@ -99,9 +104,6 @@ namespace NorroDor.Tests.Panels
             Assert.Equal(width, Route[0].Width);
             Assert.Equal(width, (float)Tree.Nodes[0].GetValue(Tree.Columns[1]));
         }
-
-        private static void Mouse(Control aControl, string aEvent, int aX, int aY) =>
-            typeof(Control).GetMethod(aEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0) });
 
         [Fact]
         public void BuildingSideIsEditedAndMirrored()
@@ -147,8 +149,7 @@ namespace NorroDor.Tests.Panels
             Click("cmdBarDown");
             Assert.Equal(new[] { "Reservation", "Pavement", "Shared" }, Route.Cast<RouteSectionData>().Take(3).Select(s => s.Type.ToString()));
 
-            TreeListNode width = Tree.Nodes[1];
-            width.SetValue(Tree.Columns[1], 3.5f);
+            Tree.Nodes[1].SetValue(Tree.Columns[1], 3.5f);
             panel.WriteToDataStructure(Route);
             Assert.Equal(3.5f, Route[1].Width);
         }

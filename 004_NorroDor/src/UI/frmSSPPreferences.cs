@@ -242,7 +242,7 @@ namespace NorroDor.UI.Forms
             // 
             this.tabPageSunShadow.Name = "tabPageSunShadow";
             this.tabPageSunShadow.Size = new Size(650, 500);
-            this.tabPageSunShadow.Text = "Sun & Shadows";
+            this.tabPageSunShadow.Text = "Sun && Shadows";
             // 
             // tabPageAdvanced
             // 

@@ -38,7 +38,8 @@ namespace DevExpress.Utils.Svg
 		{
 			var state = g.Save();
 			g.ScaleTransform((float)scale, (float)scale);
-			SvgImage.Document.Draw(g);
+			lock (SvgImage.Document) // the street is drawn by the diagram's thread and, for copies and prints, by the UI thread
+				SvgImage.Document.Draw(g);
 			g.Restore(state);
 			return null;
 		}

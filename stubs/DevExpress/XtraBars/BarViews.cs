@@ -66,6 +66,7 @@ namespace DevExpress.XtraBars
 				view.Click += (s, e) => aItem.PerformClick();
 			}
 
+			view.AutoToolTip = false;
 			if (aLarge)
 			{
 				view.TextImageRelation = TextImageRelation.ImageAboveText;

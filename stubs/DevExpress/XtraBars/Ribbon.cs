@@ -70,10 +70,9 @@ namespace DevExpress.XtraBars.Ribbon
 
 		public void EndInit()
 		{
-			Controls.Clear();
 			if (Pages.Count == 0) return;
 			var strips = new List<ToolStrip>();
-			var captions = new List<System.Windows.Forms.Label>();
+			var captions = new List<Label>();
 			int x = 2;
 			foreach (var group in Pages[0].Groups)
 			{
@@ -83,7 +82,7 @@ namespace DevExpress.XtraBars.Ribbon
 				strip.AutoSize = false;
 				var sizes = strip.Items.Cast<ToolStripItem>().Select(i => i.GetPreferredSize(Size.Empty) + i.Margin.Size).ToList();
 				strip.Size = new Size(sizes.Sum(z => z.Width) + strip.Padding.Horizontal + 4, sizes.Select(z => z.Height).DefaultIfEmpty(0).Max() + strip.Padding.Vertical + 4);
-				var caption = new System.Windows.Forms.Label { Text = group.Text, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
+				var caption = new Label { Text = group.Text, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
 				caption.Bounds = new Rectangle(x, 0, strip.Width, 16);
 				Controls.Add(strip);
 				Controls.Add(caption);
@@ -91,11 +90,10 @@ namespace DevExpress.XtraBars.Ribbon
 				captions.Add(caption);
 				x += strip.Width + 4;
 			}
-			int stripHeight = strips.Count == 0 ? 0 : strips.Max(s => s.Height);
+			int stripHeight = strips.Select(s => s.Height).DefaultIfEmpty(0).Max();
 			foreach (var strip in strips) strip.Height = stripHeight;
 			foreach (var caption in captions) caption.Top = stripHeight + 2;
 			Height = stripHeight + 20;
-			Invalidate();
 		}
 
 		// Raises the ItemClick of the item whose ItemShortcut is aKeys.

@@ -98,7 +98,10 @@ namespace DevExpress.XtraNavBar
 		{
 			if (l_Initializing) return;
 			int indent = ExplorerBarGroupOuterIndent;
-			int width = Math.Max(0, ClientSize.Width - 2 * indent);
+			int height = indent;
+			foreach (var group in Groups) height += HeaderHeight + (group.Expanded ? group.GroupClientHeight : 0) + indent;
+			// Leave room for the vertical scroll bar when the groups will not fit.
+			int width = Math.Max(0, Width - (height > Height ? SystemInformation.VerticalScrollBarWidth : 0) - 2 * indent);
 			Point scroll = AutoScrollPosition;
 			int y = indent;
 			foreach (var group in Groups)
@@ -115,7 +118,7 @@ namespace DevExpress.XtraNavBar
 				if (group.Expanded) y += group.GroupClientHeight;
 				y += indent;
 			}
-			AutoScrollMinSize = new Size(0, y);
+			AutoScrollMinSize = new Size(0, height);
 			Invalidate();
 		}
 

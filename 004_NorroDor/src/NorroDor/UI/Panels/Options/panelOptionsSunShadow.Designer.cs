@@ -75,6 +75,7 @@ namespace NorroDor.UI.Panels.Options
             this.txtSunAzimuth.ShowZero = true;
             this.txtSunAzimuth.Size = new System.Drawing.Size(56, 21);
             this.txtSunAzimuth.TabIndex = 1;
+            this.txtSunAzimuth.Text = "0";
             // 
             // label2
             // 
@@ -93,6 +94,7 @@ namespace NorroDor.UI.Panels.Options
             this.txtSunAltitude.ShowZero = true;
             this.txtSunAltitude.Size = new System.Drawing.Size(56, 21);
             this.txtSunAltitude.TabIndex = 3;
+            this.txtSunAltitude.Text = "0";
             // 
             // grpLocation
             // 
@@ -147,6 +149,7 @@ namespace NorroDor.UI.Panels.Options
             this.txtLatitude.ShowZero = true;
             this.txtLatitude.Size = new System.Drawing.Size(56, 21);
             this.txtLatitude.TabIndex = 7;
+            this.txtLatitude.Text = "0";
             // 
             // label5
             // 
@@ -165,6 +168,7 @@ namespace NorroDor.UI.Panels.Options
             this.txtLongitude.ShowZero = true;
             this.txtLongitude.Size = new System.Drawing.Size(56, 21);
             this.txtLongitude.TabIndex = 9;
+            this.txtLongitude.Text = "0";
             // 
             // label6
             // 
@@ -183,6 +187,7 @@ namespace NorroDor.UI.Panels.Options
             this.txtGMToffset.ShowZero = true;
             this.txtGMToffset.Size = new System.Drawing.Size(56, 21);
             this.txtGMToffset.TabIndex = 11;
+            this.txtGMToffset.Text = "0";
             // 
             // label7
             // 

@@ -1,0 +1,144 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using NorroDor.DataStructures;
+using NorroDor.Resources.Files;
+using NorroDor.StreetDiagram;
+using NorroDor.UI.Forms;
+using Xunit;
+using Config = NorroDor.Configuration.Configuration;
+
+namespace NorroDor.Tests.Program
+{
+    // The main window as Program.Main starts it, with its configuration in a folder of the test's own.
+    public class MainWindowTests : IDisposable
+    {
+        private static readonly Color pavementColor = Color.FromArgb(255, 10, 200, 30);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "NorroDorMain" + Guid.NewGuid().ToString("N"));
+        private readonly int savedLocation = Config.Instance.iConfigurationFileLocation;
+        private readonly string savedPath = Config.Instance.sConfigurationFilePath;
+        private frmSSPMainNew main;
+
+        public MainWindowTests()
+        {
+            Directory.CreateDirectory(folder);
+            Config.Instance.iConfigurationFileLocation = (int)Config.ConfigurationFileLocation.CustomDirectory;
+            Config.Instance.sConfigurationFilePath = folder;
+            Config.Instance.SetConfigurationFileLocation();
+        }
+
+        public void Dispose()
+        {
+            if (main != null && !main.IsDisposed) main.Dispose();
+            Config.Instance.iConfigurationFileLocation = savedLocation;
+            Config.Instance.sConfigurationFilePath = savedPath;
+            Config.Instance.SetConfigurationFileLocation();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Field<T>(object aOwner, string aName) =>
+            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
+
+        private MainData Data => Field<MainData>(main, "mainData");
+
+        private static void PumpUntil(Func<bool> aDone)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!aDone() && watch.ElapsedMilliseconds < 15000)
+                Application.DoEvents();
+            Assert.True(aDone());
+        }
+
+        // Starts the program's main window and waits for the splash to close, as a person would.
+        private void Start(params string[] aArgs)
+        {
+            main = new frmSSPMainNew { CommandLineArgs = aArgs };
+            main.Show();
+            PumpUntil(() => Field<bool>(main, "LoadingComplete") && Application.OpenForms.OfType<frmSSPSplash>().Count() == 0);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control aParent) =>
+            aParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        private void Click(string aItem)
+        {
+            BarItem item = Field<BarItem>(main, aItem);
+            typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            Application.DoEvents();
+        }
+
+        private string SaveStreet(string aName)
+        {
+            MainData street = new MainData();
+            street[0].Name = aName;
+            street[0].Add(new RouteSectionData(RouteSectionData.RouteSectionType.Pavement) { Width = 20, AppearanceColor = pavementColor, AppearanceShading = "Solid" });
+            string fileName = Path.Combine(folder, aName + ".ssp");
+            street.Save(fileName);
+            return fileName;
+        }
+
+        // The program can start one main window in a process (it names the UI thread), so its jobs are checked in one run of it.
+        [Fact]
+        public void OpensAFileUndoesSavesToTheRecentFilesStartsNewOpensASampleAndSavesTheConfigurationOnClose()
+        {
+            string fileName = SaveStreet("Mill Lane");
+            Start(fileName);
+
+            Assert.EndsWith(" - Mill Lane", main.Text);
+            Bitmap drawn = (Bitmap)Field<StreetDiagramControl>(main, "aStreetDiagramControl").GetImage();
+            Assert.Contains(Enumerable.Range(0, drawn.Width * drawn.Height), i => drawn.GetPixel(i % drawn.Width, i / drawn.Width).ToArgb() == pavementColor.ToArgb());
+
+            Control name = main.Controls.Find("txtName", true)[0];
+            name.Text = "Mill Road";
+            Assert.Equal("Mill Road", Data[0].Name);
+            Assert.EndsWith(" - Mill Lane*", main.Text);
+            Click("mnu_edit_undo");
+            Assert.Equal("Mill Lane", Data[0].Name);
+            Assert.Equal("Mill Lane", name.Text);
+
+            Click("mnu_edit_redo");
+            Click("mnu_file_save");
+            MainData saved = new MainData();
+            saved.Load(fileName);
+            Assert.Equal("Mill Road", saved[0].Name);
+            Assert.Equal(fileName, Config.Instance.RunTimeSettings.RecentFiles.StringArrayValue[0]);
+            Assert.StartsWith("&1 ", Field<BarItem>(main, "mnu_file_recent0").Caption);
+            Assert.EndsWith("Mill Lane.ssp", Field<BarItem>(main, "mnu_file_recent0").Caption);
+            Assert.EndsWith(" - Mill Lane", main.Text);
+
+            Click("mnu_toolbar_new");
+            Assert.Equal(4, Data[0].Count);
+            Assert.Equal("", Config.Instance.RunTimeSettings.LoadedFileName);
+
+            // answer the file dialog with a bare file name, found in the folder the dialog opens in
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                {
+                    Control[] all = AllControls(dialog).ToArray();
+                    ComboBox fileNameBox = all.OfType<ComboBox>().LastOrDefault(c => c.GetType() == typeof(ComboBox));
+                    Button open = all.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                    if (fileNameBox == null || open == null) continue;
+                    answer.Stop();
+                    fileNameBox.Text = "Boulevard.ssp";
+                    open.PerformClick();
+                }
+            };
+            answer.Start();
+            Click("mnu_file_opensample");
+            answer.Dispose();
+            Assert.Equal(Path.Combine(SampleFileCreator.GetSampleFileDirectory(), "Boulevard.ssp"), Config.Instance.RunTimeSettings.LoadedFileName);
+            Assert.Equal("Boulevard", Data[0].Name);
+            Assert.Equal(7, Data[0].Count);
+
+            main.Close();
+            Assert.Contains("Mill Lane.ssp", File.ReadAllText(Path.Combine(folder, "NorroDor.Config.xml")));
+        }
+    }
+}
