@@ -26,6 +26,13 @@ namespace DevExpress.XtraTab
 			}
 		}
 
+		// Mono's TabControl leaves the old page shown when the selection changes while the form is hidden.
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			foreach (TabPage page in TabPages) page.Visible = page == SelectedTab;
+			base.OnSelectedIndexChanged(e);
+		}
+
 		public void BeginInit() { }
 
 		public void EndInit()
