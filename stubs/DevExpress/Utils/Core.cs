@@ -12,8 +12,6 @@ namespace DevExpress.Utils
 	public class AppearanceOptions
 	{
 		public bool UseBackColor { get; set; }
-		public bool UseForeColor { get; set; }
-		public bool UseFont { get; set; }
 	}
 
 	// The appearance object behind every .Appearance of panels, forms, repository items and cells.
