@@ -47,6 +47,7 @@ namespace NorroDor.Tests.Configuration
         public void SettingsSurviveSaveAndLoadInAnyCulture()
         {
             RouteData rd = new RouteData();
+            c.DefaultsSettings.CopyToRouteData(rd);
             rd.DefaultPavement.Width = 2.75f;
             rd.DefaultPavement.AppearanceColor = Color.FromArgb(255, 10, 20, 30);
             c.DefaultsSettings.CopyFromRouteData(rd);

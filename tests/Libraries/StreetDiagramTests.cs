@@ -152,7 +152,7 @@ namespace NorroDor.Tests.Libraries
 			route.PrintData = new string[1, 4, 2];                 // four columns do not fit the page width
 			var tooWide = print();
 
-			var row = new Rectangle(295, 918, 185, 8);              // first table row, second column ("Trees 12"), under the scale line
+			var row = new Rectangle(400, 1033, 80, 10);             // second table row, second column ("Cost £ 1000"), under the scale line
 			Assert.True(Count(withStats, row, Dark) > 20);
 			Assert.Equal(0, Count(without, row, Dark));
 			Assert.Equal(0, Count(tooWide, row, Dark));

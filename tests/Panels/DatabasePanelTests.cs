@@ -14,19 +14,39 @@ using Config = NorroDor.Configuration.Configuration;
 
 namespace NorroDor.Tests.Panels
 {
-    // The "Urban Design Database" panel against the street-database stand-in, started on a free loopback port.
-    public class DatabasePanelTests : IDisposable
+    // The street-database stand-in, started once for the tests on a free loopback port.
+    public class StreetDatabaseServer : IDisposable
     {
-        private readonly int port = FreePort();
-        private Process server;
+        public readonly int Port = DatabasePanelTests.FreePort();
+        private readonly Process server;
+
+        public StreetDatabaseServer()
+        {
+            server = Process.Start(new ProcessStartInfo("mono", "StreetDatabase.exe " + Port + " streets.json")
+                { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine(); // "listening on …"
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+
+    // The "Urban Design Database" panel against the street-database stand-in.
+    public class DatabasePanelTests : IDisposable, IClassFixture<StreetDatabaseServer>
+    {
+        private readonly int port;
         private readonly panelDatabase panel = new panelDatabase { Dock = DockStyle.Fill };
         private readonly Form form = new Form();
         private readonly string savedURL = Config.Instance.RunTimeSettings.DatabaseURL.StringValue;
 
-        public DatabasePanelTests()
+        public DatabasePanelTests(StreetDatabaseServer aServer)
         {
             UnitService.Instance.SetUnitSystem("UK (Metric)");
-            Config.Instance.RunTimeSettings.DatabaseURL.Value = "http://127.0.0.1:" + port + "/api/api/street/search/";
+            port = aServer.Port;
+            UseServer(port);
             RouteData route = new RouteData();
             foreach (float width in new[] { 10f, 11.5f })
                 route.Add(new RouteSectionData { Width = width });
@@ -39,10 +59,9 @@ namespace NorroDor.Tests.Panels
         {
             Config.Instance.RunTimeSettings.DatabaseURL.Value = savedURL;
             form.Dispose();
-            if (server != null) { server.Kill(); server.WaitForExit(); }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -51,15 +70,9 @@ namespace NorroDor.Tests.Panels
             return port;
         }
 
-        private void StartServer()
+        private static void UseServer(int aPort)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            server = Process.Start(new ProcessStartInfo("mono", "StreetDatabase.exe " + port + " streets.json") { WorkingDirectory = dir, UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); return; }
-                catch (SocketException) { System.Threading.Thread.Sleep(100); }
-            }
+            Config.Instance.RunTimeSettings.DatabaseURL.Value = "http://127.0.0.1:" + aPort + "/api/api/street/search/";
         }
 
         private ListBoxControl Streets => (ListBoxControl)panel.Controls.Find("lstStreets", true)[0];
@@ -72,7 +85,7 @@ namespace NorroDor.Tests.Panels
             Timer closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     message = open.Text + ": " + open.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(open);
                     open.Close();
@@ -90,7 +103,6 @@ namespace NorroDor.Tests.Panels
         [Fact]
         public void FindListsTheNearestStreetsInTheCurrentUnit()
         {
-            StartServer();
             Assert.Null(Find());
             string[] shown = Streets.Items.Cast<object>().Select(o => o.ToString()).ToArray();
             Assert.Equal("20m Princes Street (Edinburgh, United Kingdom)", shown[0]);
@@ -102,11 +114,12 @@ namespace NorroDor.Tests.Panels
         [Fact]
         public void ServerDownIsReportedAndThePanelKeepsWorking()
         {
+            UseServer(FreePort()); // nothing listens there
             string message = Find();
             Assert.StartsWith("NorroDor - database error: Problem accessing the database", message);
             Assert.Empty(Streets.Items);
 
-            StartServer();
+            UseServer(port);
             Assert.Null(Find());
             Assert.NotEmpty(Streets.Items);
         }

@@ -82,9 +82,58 @@ namespace NorroDor.Tests.Program
             return fileName;
         }
 
+        // Answers the dialogs as they come up, one step each; a step presses a button (null: closes) after the tick returns.
+        private void Answer(params Func<Form, bool>[] aSteps)
+        {
+            int step = 0;
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != main && f.Visible);
+                if (top != null && aSteps[step](top) && ++step == aSteps.Length)
+                    answer.Dispose();
+            };
+            answer.Start();
+        }
+
+        private static bool Press(Form aForm, string aButton)
+        {
+            Button button = AllControls(aForm).OfType<Button>().FirstOrDefault(b => b.Name == aButton || b.Text == aButton);
+            aForm.BeginInvoke((Action)(() => { if (button == null) aForm.Close(); else button.PerformClick(); }));
+            return true;
+        }
+
+        private static readonly string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+
+        private static string[] Pdfs() => Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf") : new string[0];
+
+        private static string Run(string aTool, string aArguments)
+        {
+            Process tool = Process.Start(new ProcessStartInfo(aTool, aArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string output = tool.StandardOutput.ReadToEnd();
+            tool.WaitForExit();
+            return output;
+        }
+
+        // Waits (bounded) for the PDF printer's next file: one page; gives its text.
+        private static string Printed(string[] aBefore)
+        {
+            string file = null, info = "";
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!info.Contains("Pages:") && watch.ElapsedMilliseconds < 30000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(200);
+                file = Pdfs().Except(aBefore).FirstOrDefault();
+                if (file != null) info = Run("pdfinfo", "\"" + file + "\"");
+            }
+            Assert.Matches(@"Pages:\s+1\s", info);
+            return Run("pdftotext", "\"" + file + "\" -");
+        }
+
         // The program can start one main window in a process (it names the UI thread), so its jobs are checked in one run of it.
         [Fact]
-        public void OpensAFileUndoesSavesToTheRecentFilesStartsNewOpensASampleAndSavesTheConfigurationOnClose()
+        public void OpensAFileUndoesSavesToTheRecentFilesStartsNewOpensASamplePrintsAndSavesTheConfigurationOnClose()
         {
             string fileName = SaveStreet("Mill Lane");
             Start(fileName);
@@ -136,6 +185,30 @@ namespace NorroDor.Tests.Program
             Assert.Equal(Path.Combine(SampleFileCreator.GetSampleFileDirectory(), "Boulevard.ssp"), Config.Instance.RunTimeSettings.LoadedFileName);
             Assert.Equal("Boulevard", Data[0].Name);
             Assert.Equal(7, Data[0].Count);
+
+            // Print Preview, then Print: the printer gets one page with the street and its statistics ("Add Data" is on)
+            string[] before = Pdfs();
+            Answer(f => f is PrintPreviewDialog && Press(f, null), f => f.Text == "Print" && Press(f, "OK"));
+            Click("mnu_file_printpreview");
+            Click("mnu_toolbar_print");
+            string printed = Printed(before);
+            Assert.Contains("Boulevard", printed);
+            Assert.Contains("Total width", printed);
+
+            // Page Setup: "Add Data" off and Print… from there: no statistics; the choice stays with the street and the configuration
+            before = Pdfs();
+            Answer(f =>
+            {
+                if (!(f is frmSSPPageSetup)) return false;
+                ((DevExpress.XtraEditors.CheckEdit)f.Controls.Find("chkData", true)[0]).Checked = false;
+                return Press(f, "cmdPrint");
+            }, f => f.Text == "Print" && Press(f, "OK"), f => f is frmSSPPageSetup && Press(f, "cmdOK"));
+            Click("mnu_file_pagesetup");
+            printed = Printed(before);
+            Assert.Contains("Boulevard", printed);
+            Assert.DoesNotContain("Total width", printed);
+            Assert.False(Data[0].PrintStats);
+            Assert.False(Config.Instance.PrintingSettings.PrintStats.BoolValue);
 
             main.Close();
             Assert.Contains("Mill Lane.ssp", File.ReadAllText(Path.Combine(folder, "NorroDor.Config.xml")));

@@ -339,7 +339,7 @@ namespace NorroDor.StreetDiagram
 
         public Bitmap DrawPrint(RouteData aRouteData, PageSettings pgSettings, int ImageWidth, int ImageHeight)
         {
-            Rectangle rBounds = pgSettings.Bounds;
+            Rectangle rBounds = new Rectangle(0, 0, pgSettings.Landscape ? pgSettings.PaperSize.Height : pgSettings.PaperSize.Width, pgSettings.Landscape ? pgSettings.PaperSize.Width : pgSettings.PaperSize.Height); // the page: Mono's Bounds are the margin bounds
 
             //draw on a bitmap at full scale
             Bitmap bmp = new Bitmap(rBounds.Width, rBounds.Height);
@@ -373,7 +373,7 @@ namespace NorroDor.StreetDiagram
         /// <param name="pgSettings"></param>
         public void DrawPrint(RouteData aRouteData, Graphics g, PageSettings pgSettings)
         {
-            Rectangle rBounds = pgSettings.Bounds;
+            Rectangle rBounds = new Rectangle(0, 0, pgSettings.Landscape ? pgSettings.PaperSize.Height : pgSettings.PaperSize.Width, pgSettings.Landscape ? pgSettings.PaperSize.Width : pgSettings.PaperSize.Height); // the page: Mono's Bounds are the margin bounds
             double pH = pgSettings.PaperSize.Height * 0.000254;//in meters
             double pW = pgSettings.PaperSize.Width * 0.000254;//in meters
             if (pgSettings.Landscape)

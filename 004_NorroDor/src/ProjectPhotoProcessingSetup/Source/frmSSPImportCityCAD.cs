@@ -138,7 +138,7 @@ namespace NorroDor.UI.Forms
 				oNewNode.SetValue(gridRoutes.Columns["ID"], CityCADStreets[i].ID.ToString());
 				oNewNode.SetValue(gridRoutes.Columns["Name"], CityCADStreets[i].Name);
 				oNewNode.SetValue(gridRoutes.Columns["Type"], CityCADStreets[i].Type);
-				dLength = UnitService.Instance.ConvertFromSI(CityCADStreets[i].Width, "Width");
+				dLength = UnitService.Instance.ConvertFromSI(CityCADStreets[i].Width, "Length");
 				oNewNode.SetValue(gridRoutes.Columns["Width"], dLength.ToString("0") + " " + sLengthSymbol);
 				dLength = UnitService.Instance.ConvertFromSI(CityCADStreets[i].Length, "Length");
 				oNewNode.SetValue(gridRoutes.Columns["Length"], dLength.ToString("0") + " " + sLengthSymbol);

@@ -32,7 +32,7 @@ namespace NorroDor.StreetDiagram.Images
             var y = (int)(yBase - height);
 
             var m = g.Transform;
-            var m2 = new Matrix();
+            var m2 = g.Transform;
             m2.Translate(x, y);
             g.Transform = m2;
             svgBitmap.RenderToGraphics(g, (ISvgPaletteProvider)null, imageScale, DefaultBoolean.Default);

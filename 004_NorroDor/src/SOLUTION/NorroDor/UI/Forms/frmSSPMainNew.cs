@@ -1026,7 +1026,9 @@ namespace NorroDor.UI.Forms
             PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
 
             printPreviewDialog1.Document = printDoc;
+            PrintController aPrintController = printDoc.PrintController;
             printPreviewDialog1.ShowDialog();
+            printDoc.PrintController = aPrintController; // Mono's preview leaves its own controller on the document
         }
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -1036,6 +1038,12 @@ namespace NorroDor.UI.Forms
 
         private void PrintPage(RouteData aRouteData, PrintPageEventArgs e)
         {
+            // Mono's printer graphics place text in points but shapes in hundredths of an inch: draw all in points
+            if (Type.GetType("Mono.Runtime") != null && !printDoc.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             aStreetDiagramControl.aStreetDiagram.DrawPrint(aRouteData, e.Graphics, pgSettings);
         }
 
