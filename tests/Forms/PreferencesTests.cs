@@ -10,6 +10,7 @@ using NorroDor.DataStructures;
 using NorroDor.UI.Forms;
 using NorroDor.Units;
 using Xunit;
+using static NorroDor.Tests.Ui;
 using StreetDrawing = NorroDor.StreetDiagram.StreetDiagram;
 using Config = NorroDor.Configuration.Configuration;
 
@@ -43,8 +44,6 @@ namespace NorroDor.Tests.Forms
         }
 
         public void Dispose() => restore.ForEach(a => a());
-
-        private static T Find<T>(Control aRoot, string aName) where T : Control => (T)aRoot.Controls.Find(aName, true)[0];
 
         private static DialogResult Show(frmSSPPreferences aDialog, RouteData aRouteData, Action aEdit, bool aAccept)
         {

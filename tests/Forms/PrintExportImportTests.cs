@@ -13,6 +13,7 @@ using NorroDor.StreetDiagram;
 using NorroDor.UI.Forms;
 using NorroDor.Units;
 using Xunit;
+using static NorroDor.Tests.Ui;
 using Config = NorroDor.Configuration.Configuration;
 
 namespace NorroDor.Tests.Forms
@@ -33,11 +34,6 @@ namespace NorroDor.Tests.Forms
             UnitService.Instance.SetUnitSystem(Config.Instance.RunTimeSettings.UnitSystem.StringValue);
             Directory.Delete(folder, true);
         }
-
-        private static T Find<T>(Control aRoot, string aName) where T : Control => (T)aRoot.Controls.Find(aName, true)[0];
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control aParent) =>
-            aParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 
         // Shows the dialog modally and lets the user work in it once it is up.
         private static DialogResult Show(Form aDialog, Action aUser)

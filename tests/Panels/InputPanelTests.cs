@@ -9,6 +9,7 @@ using NorroDor.DataStructures;
 using NorroDor.UI.Panels.Input;
 using NorroDor.Units;
 using Xunit;
+using static NorroDor.Tests.Ui;
 using Config = NorroDor.Configuration.Configuration;
 
 namespace NorroDor.Tests.Panels
@@ -43,17 +44,11 @@ namespace NorroDor.Tests.Panels
 
         public void Dispose() => form.Dispose();
 
-        private static T Field<T>(object aOwner, string aName) =>
-            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(aOwner);
-
-        private static T Find<T>(Control aRoot, string aName) where T : Control => (T)aRoot.Controls.Find(aName, true)[0];
-
         private TreeList Tree => Field<TreeList>(panel.panelGridInput, "treeList");
 
         private void Click(string aBarItem)
         {
-            object item = Field<object>(panel.panelGridInput, aBarItem);
-            item.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            Ui.Click(Field<DevExpress.XtraBars.BarItem>(panel.panelGridInput, aBarItem));
         }
 
         private void Select(int aIndex)

@@ -11,6 +11,7 @@ using NorroDor.Resources.Files;
 using NorroDor.StreetDiagram;
 using NorroDor.UI.Forms;
 using Xunit;
+using static NorroDor.Tests.Ui;
 using Config = NorroDor.Configuration.Configuration;
 
 namespace NorroDor.Tests.Program
@@ -41,9 +42,6 @@ namespace NorroDor.Tests.Program
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object aOwner, string aName) =>
-            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
-
         private MainData Data => Field<MainData>(main, "mainData");
 
         private static void PumpUntil(Func<bool> aDone)
@@ -62,13 +60,9 @@ namespace NorroDor.Tests.Program
             PumpUntil(() => Field<bool>(main, "LoadingComplete") && Application.OpenForms.OfType<frmSSPSplash>().Count() == 0);
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control aParent) =>
-            aParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
-
         private void Click(string aItem)
         {
-            BarItem item = Field<BarItem>(main, aItem);
-            typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            Ui.Click(Field<BarItem>(main, aItem));
             Application.DoEvents();
         }
 

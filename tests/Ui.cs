@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+
+namespace NorroDor.Tests
+{
+    // Reaching the program's controls as a person would: its fields, every control inside a form, a click on a bar item.
+    internal static class Ui
+    {
+        public static T Field<T>(object aOwner, string aName) =>
+            (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(aOwner);
+
+        public static T Find<T>(Control aRoot, string aName) where T : Control => (T)aRoot.Controls.Find(aName, true)[0];
+
+        public static IEnumerable<Control> AllControls(Control aParent) =>
+            aParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        public static void Click(BarItem aItem) =>
+            typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aItem, null);
+    }
+}
