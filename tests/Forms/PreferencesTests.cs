@@ -49,14 +49,18 @@ namespace NorroDor.Tests.Forms
         {
             aDialog.ReadFromDataStructure(aRouteData);
             Exception failure = null;
+            // not Shown: it comes only the first time, and the program shows the same dialog again
             EventHandler shown = (s, e) =>
             {
-                try { aEdit(); } catch (Exception ex) { failure = ex; }
-                (aAccept ? aDialog.AcceptButton : aDialog.CancelButton).PerformClick();
+                if (aDialog.Visible) aDialog.BeginInvoke((Action)(() =>
+                {
+                    try { aEdit(); } catch (Exception ex) { failure = ex; }
+                    (aAccept ? aDialog.AcceptButton : aDialog.CancelButton).PerformClick();
+                }));
             };
-            aDialog.Shown += shown;
+            aDialog.VisibleChanged += shown;
             DialogResult result = aDialog.ShowDialog();
-            aDialog.Shown -= shown;
+            aDialog.VisibleChanged -= shown;
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
             if (result == DialogResult.OK)
@@ -70,23 +74,32 @@ namespace NorroDor.Tests.Forms
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void EveryPageEditReachesTheStreetOnOkAndIsDroppedOnCancel(bool aAccept)
+        public void EachSettingsItemShowsItsPageWhoseEditReachesTheStreetOnOkAndIsDroppedOnCancel(bool aAccept)
         {
             RouteData rd = mainData[0];
             string unitSystem = Config.Instance.RunTimeSettings.UnitSystem.StringValue;
             bool drivingOnLeft = rd.isDrivingOnLeft;
             using (var dlg = new frmSSPPreferences(mainData))
             {
-                DialogResult result = Show(dlg, rd, () =>
+                // the one dialog the Settings items open, each on its page: Units, Sun & Shadows, Advanced, Defaults
+                var pages = new (string Page, Action Edit)[]
                 {
-                    Find<UnitTextBox>(dlg, "txtWidth").Text = "4.5";                                          // Defaults (pavement)
-                    Find<DevExpress.XtraEditors.ComboBoxEdit>(dlg, "cboUnitSystem").Text = ImperialSystem();  // Units
-                    Find<UnitTextBox>(dlg, "txtSunAzimuth").Text = "200";                                     // Sun & Shadows
-                    Find<TextBox>(dlg, "txtLocationName").Text = "Leeds";
-                    Find<DevExpress.XtraEditors.RadioGroup>(dlg, "optDrivingDirection").SelectedIndex = drivingOnLeft ? 1 : 0;  // Advanced
-                }, aAccept);
+                    ("tabPageDefaults", () => Find<UnitTextBox>(dlg, "txtWidth").Text = "4.5"),                         // pavement
+                    ("tabPageUnits", () => Find<DevExpress.XtraEditors.ComboBoxEdit>(dlg, "cboUnitSystem").Text = ImperialSystem()),
+                    ("tabPageSunShadow", () => { Find<UnitTextBox>(dlg, "txtSunAzimuth").Text = "200"; Find<TextBox>(dlg, "txtLocationName").Text = "Leeds"; }),
+                    ("tabPageAdvanced", () => Find<DevExpress.XtraEditors.RadioGroup>(dlg, "optDrivingDirection").SelectedIndex = drivingOnLeft ? 1 : 0),
+                };
+                foreach (int index in new[] { 1, 2, 3, 0 })
+                {
+                    dlg.SelectedIndex = index;
+                    DialogResult result = Show(dlg, rd, () =>
+                    {
+                        Assert.Equal(new[] { pages[index].Page }, AllControls(dlg).OfType<DevExpress.XtraTab.XtraTabPage>().Where(p => p.Visible).Select(p => p.Name));
+                        pages[index].Edit();
+                    }, aAccept);
+                    Assert.Equal(aAccept ? DialogResult.OK : DialogResult.Cancel, result);
+                }
 
-                Assert.Equal(aAccept ? DialogResult.OK : DialogResult.Cancel, result);
                 Assert.Equal(aAccept ? 4.5f : 2.5f, rd.DefaultPavement.Width);
                 Assert.Equal(aAccept ? ImperialSystem() : unitSystem, Config.Instance.RunTimeSettings.UnitSystem.StringValue);
                 Assert.Equal(aAccept ? 200f : 135f, rd.SunAzimuth);

@@ -1,6 +1,5 @@
 // Stand-in for DevExpress (not the maker's code): the tab control (DevExpress.XtraTab), written from the NorroDor
 // files that use it, on the System.Windows.Forms TabControl. See README.md.
-using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -16,6 +15,8 @@ namespace DevExpress.XtraTab
 		public DefaultBoolean HeaderAutoFill { get; set; }
 
 		// The designer sets it before the pages are added; it is then selected at EndInit.
+		// Mono's TabControl leaves the old page shown when the selection changes before its handle is made
+		// (its TabPage.Visible does nothing, hence Control).
 		public XtraTabPage SelectedTabPage
 		{
 			get { return SelectedTab as XtraTabPage; }
@@ -23,14 +24,8 @@ namespace DevExpress.XtraTab
 			{
 				if (TabPages.Contains(value)) SelectedTab = value;
 				else l_PendingPage = value;
+				foreach (Control page in TabPages) page.Visible = page == SelectedTab;
 			}
-		}
-
-		// Mono's TabControl leaves the old page shown when the selection changes while the form is hidden.
-		protected override void OnSelectedIndexChanged(EventArgs e)
-		{
-			foreach (TabPage page in TabPages) page.Visible = page == SelectedTab;
-			base.OnSelectedIndexChanged(e);
 		}
 
 		public void BeginInit() { }
