@@ -1022,11 +1022,14 @@ namespace NorroDor.UI.Forms
             if (!CheckPrinterExists())
                 return;
 
-            printDoc.DefaultPageSettings = pgSettings;
+            printDoc.DefaultPageSettings = (PageSettings)pgSettings.Clone();
+            if (pgSettings.Landscape && Type.GetType("Mono.Runtime") != null) // Mono's preview page has the paper's portrait size
+                printDoc.DefaultPageSettings.PaperSize = new PaperSize(pgSettings.PaperSize.PaperName, pgSettings.PaperSize.Height, pgSettings.PaperSize.Width);
             PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
 
             printPreviewDialog1.Document = printDoc;
             PrintController aPrintController = printDoc.PrintController;
+            printDoc.PrintController = new StandardPrintController(); // else Mono's preview prints through the print dialog's controller
             printPreviewDialog1.ShowDialog();
             printDoc.PrintController = aPrintController; // Mono's preview leaves its own controller on the document
         }
