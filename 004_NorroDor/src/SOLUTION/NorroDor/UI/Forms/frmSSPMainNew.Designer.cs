@@ -644,6 +644,7 @@ namespace NorroDor.UI.Forms
             // 
             this.Appearance.BackColor = System.Drawing.Color.FromArgb(235, 236, 239);
             this.Appearance.Options.UseBackColor = true;
+            this.AllowDrop = true;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1149, 757);
