@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -125,9 +126,21 @@ namespace NorroDor.Tests.Program
             return Run("pdftotext", "\"" + file + "\" -");
         }
 
+        // The preview's pages, copied once Mono's PrintPreviewControl has made them (null before); closing the preview disposes them.
+        private static Bitmap[] Previewed(Form aPreview) =>
+            Field<PreviewPageInfo[]>(AllControls(aPreview).OfType<PrintPreviewControl>().First(), "page_infos")?.Select(p => new Bitmap(p.Image)).ToArray();
+
+        // One page, the street drawn out to its right margin.
+        private static Bitmap Page(Bitmap[] aPages)
+        {
+            Bitmap page = aPages.Single();
+            Assert.Contains(Enumerable.Range(0, 100 * page.Height), i => page.GetPixel(page.Width - 200 + i % 100, i / 100).ToArgb() != Color.White.ToArgb());
+            return page;
+        }
+
         // The program can start one main window in a process (it names the UI thread), so its jobs are checked in one run of it.
         [Fact]
-        public void OpensAFileUndoesSavesToTheRecentFilesStartsNewOpensASamplePrintsAndSavesTheConfigurationOnClose()
+        public void OpensAFileUndoesSavesToTheRecentFilesTakesADroppedFileStartsNewOpensASamplePrintsAndSavesTheConfigurationOnClose()
         {
             string fileName = SaveStreet("Mill Lane");
             Start(fileName);
@@ -153,6 +166,16 @@ namespace NorroDor.Tests.Program
             Assert.StartsWith("&1 ", Field<BarItem>(main, "mnu_file_recent0").Caption);
             Assert.EndsWith("Mill Lane.ssp", Field<BarItem>(main, "mnu_file_recent0").Caption);
             Assert.EndsWith(" - Mill Lane", main.Text);
+
+            // a file dropped on the window, raised as Mono's X11 drop target does, which drops only on a window that allows it
+            string dropped = SaveStreet("Elm Row");
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Assert.True(main.AllowDrop);
+            foreach (string step in new[] { "OnDragEnter", "OnDragDrop" })
+                typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { drop });
+            Assert.Equal(DragDropEffects.Copy, drop.Effect);
+            Assert.EndsWith(" - Elm Row", main.Text);
+            Assert.Equal(dropped, Config.Instance.RunTimeSettings.RecentFiles.StringArrayValue[0]);
 
             Click("mnu_toolbar_new");
             Assert.Equal(4, Data[0].Count);
@@ -180,29 +203,41 @@ namespace NorroDor.Tests.Program
             Assert.Equal("Boulevard", Data[0].Name);
             Assert.Equal(7, Data[0].Count);
 
-            // Print Preview, then Print: the printer gets one page with the street and its statistics ("Add Data" is on)
+            // Print, then Print Preview: the printer gets one page with the street and its statistics ("Add Data" is on);
+            // the preview draws the street on its own page and prints nothing
             string[] before = Pdfs();
-            Answer(f => f is PrintPreviewDialog && Press(f, null), f => f.Text == "Print" && Press(f, "OK"));
-            Click("mnu_file_printpreview");
+            Answer(f => f.Text == "Print" && Press(f, "OK"));
             Click("mnu_toolbar_print");
             string printed = Printed(before);
             Assert.Contains("Boulevard", printed);
             Assert.Contains("Total width", printed);
+            Bitmap[] preview = null;
+            Answer(f => f is PrintPreviewDialog && (preview = Previewed(f)) != null && Press(f, null));
+            Click("mnu_file_printpreview");
+            Bitmap page = Page(preview);
+            Assert.True(page.Height > page.Width);
 
-            // Page Setup: "Add Data" off and Print… from there: no statistics; the choice stays with the street and the configuration
+            // Page Setup: landscape, "Add Data" off, Print… and Print Preview from there: no statistics, a landscape page;
+            // the choice stays with the street and the configuration
             before = Pdfs();
+            preview = null;
             Answer(f =>
             {
                 if (!(f is frmSSPPageSetup)) return false;
                 ((DevExpress.XtraEditors.CheckEdit)f.Controls.Find("chkData", true)[0]).Checked = false;
+                ((DevExpress.XtraEditors.RadioGroup)f.Controls.Find("optOrientation", true)[0]).SelectedIndex = 1;
                 return Press(f, "cmdPrint");
-            }, f => f.Text == "Print" && Press(f, "OK"), f => f is frmSSPPageSetup && Press(f, "cmdOK"));
+            }, f => f.Text == "Print" && Press(f, "OK"), f => f is frmSSPPageSetup && Press(f, "cmdPrintPreview"),
+               f => f is PrintPreviewDialog && (preview = Previewed(f)) != null && Press(f, null), f => f is frmSSPPageSetup && Press(f, "cmdOK"));
             Click("mnu_file_pagesetup");
             printed = Printed(before);
             Assert.Contains("Boulevard", printed);
             Assert.DoesNotContain("Total width", printed);
             Assert.False(Data[0].PrintStats);
             Assert.False(Config.Instance.PrintingSettings.PrintStats.BoolValue);
+            page = Page(preview);
+            Assert.True(page.Width > page.Height);
+            Assert.Equal(before.Length + 1, Pdfs().Length);
 
             main.Close();
             Assert.Contains("Mill Lane.ssp", File.ReadAllText(Path.Combine(folder, "NorroDor.Config.xml")));
