@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using NorroDor.Controls;
 using NorroDor.DataStructures;
+using NorroDor.Resources.Files;
 using NorroDor.UI.Panels.Input;
 using NorroDor.Units;
 using Xunit;
@@ -147,6 +148,27 @@ namespace NorroDor.Tests.Panels
             Tree.Nodes[1].SetValue(Tree.Columns[1], 3.5f);
             panel.WriteToDataStructure(Route);
             Assert.Equal(3.5f, Route[1].Width);
+        }
+
+        [Fact]
+        public void OnEachSampleStreetEachAddItemAddsItsOwnElementAtItsDefaultWidth()
+        {
+            RouteData configured = new RouteData();
+            Config.Instance.DefaultsSettings.CopyToRouteData(configured);
+            foreach (string sample in new[] { "Boulevard", "High Street", "Shared Lane" })
+            {
+                // the sample as the program ships it; opening a file takes its defaults too
+                mainData.Load(typeof(SampleFileCreator).Assembly.GetManifestResourceStream("NorroDor.Resources.Files." + sample + ".ssp"));
+                panel.ReadFromDataStructure(Route, mainData);
+                foreach (string type in new[] { "Pavement", "Carriageway", "Reservation", "SharedSurface", "BusLane", "CycleLane", "Parking" })
+                {
+                    Select(Tree.Nodes.Count - 1);
+                    Click("cmdBarAdd" + type);
+                    RouteSectionData added = Route[Route.Count - 1];
+                    Assert.Equal(type.Replace("Surface", ""), added.Type.ToString());
+                    Assert.Equal(configured.GetDefaultRouteSectionData(added.Type).Width, added.Width);
+                }
+            }
         }
 
         [Fact]
