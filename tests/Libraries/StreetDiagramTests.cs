@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
+using System.Threading;
 using NorroDor.DataStructures;
 using Xunit;
 using Diagram = NorroDor.StreetDiagram.StreetDiagram;
@@ -114,20 +117,30 @@ namespace NorroDor.Tests.Libraries
 			Assert.False(Is(b, 70, 100, Shadow));
 		}
 
+		// the vehicles the animation keeps: "lane:type" (0 bus, 1 car, 2 bike) and progress along the plan
+		static (string Lane, double Progress)[] Vehicles(Diagram aDiagram) =>
+			Ui.Field<IEnumerable>(aDiagram, "cars").Cast<object>()
+				.Select(c => (c.GetType().GetField("SectionIndex").GetValue(c) + ":" + c.GetType().GetField("Type").GetValue(c), (double)c.GetType().GetField("Progress").GetValue(c))).ToArray();
+
 		[Fact]
-		public void AnimatedVehiclesAreDrawnOverThePlan()
+		public void PlayPutsAVehicleOnEachBusVehicleAndCycleLaneAndMovesThem()
 		{
 			var diagram = NewDiagram();
-			diagram.AnimateCars = true;
+			diagram.AnimateCars = true;                                  // Play
 			var route = Street();
 			route.Add(new RouteSectionData(Type.BusLane) { Width = 3 });
 			route.Add(new RouteSectionData(Type.CycleLane) { Width = 1.5f });
 			var b = Draw(route, diagram);
+			var placed = Vehicles(diagram);
 
-			Assert.True(Is(b, 150, 220, Lane));
+			Thread.Sleep(200);
 			using (var g = Graphics.FromImage(b))
-				diagram.AdvanceAndDrawCars(route, g);
-			Assert.True(Is(b, 150, 220, Lane));
+				diagram.AdvanceAndDrawCars(route, g);                    // the control's animation loop
+			var moved = Vehicles(diagram);
+
+			Assert.Equal(new[] { "1:1", "4:0", "5:2" }, placed.Select(v => v.Lane).OrderBy(l => l));
+			foreach (var vehicle in placed)
+				Assert.NotEqual(vehicle.Progress, moved.First(v => v.Lane == vehicle.Lane).Progress);
 		}
 
 		[Fact]
