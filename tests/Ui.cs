@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -6,7 +7,8 @@ using DevExpress.XtraBars;
 
 namespace NorroDor.Tests
 {
-    // Reaching the program's controls as a person would: its fields, every control inside a form, a click on a bar item.
+    // Reaching the program's controls as a person would: its fields, every control inside a form, a click on a bar item,
+    // an event the system raises on a control (its protected On… method).
     internal static class Ui
     {
         public static T Field<T>(object aOwner, string aName) =>
@@ -16,6 +18,9 @@ namespace NorroDor.Tests
 
         public static IEnumerable<Control> AllControls(Control aParent) =>
             aParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        public static void Raise(Control aControl, string aOnEvent, EventArgs aArgs) =>
+            typeof(Control).GetMethod(aOnEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { aArgs });
 
         public static void Click(BarItem aItem) =>
             typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aItem, null);

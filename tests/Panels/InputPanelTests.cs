@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using NorroDor.Controls;
@@ -58,7 +57,7 @@ namespace NorroDor.Tests.Panels
         }
 
         private static void Mouse(Control aControl, string aEvent, int aX, int aY) =>
-            typeof(Control).GetMethod(aEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0) });
+            Raise(aControl, aEvent, new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0));
 
         [Fact]
         public void GeneralEditsReachTheStreet()

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using NorroDor.DataStructures;
@@ -172,7 +171,7 @@ namespace NorroDor.Tests.Program
             var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
             Assert.True(main.AllowDrop);
             foreach (string step in new[] { "OnDragEnter", "OnDragDrop" })
-                typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { drop });
+                Raise(main, step, drop);
             Assert.Equal(DragDropEffects.Copy, drop.Effect);
             Assert.EndsWith(" - Elm Row", main.Text);
             Assert.Equal(dropped, Config.Instance.RunTimeSettings.RecentFiles.StringArrayValue[0]);
