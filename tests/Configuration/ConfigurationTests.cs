@@ -108,6 +108,8 @@ namespace NorroDor.Tests.Configuration
             Assert.Equal(other, next.sConfigurationFilePath);
             next.LoadConfigurationFile();
             Assert.Equal(900, next.AppearanceSettings.WindowWidth.IntValue);
+            Directory.Delete(other, true);
+            Assert.ThrowsAny<IOException>(() => c.SaveConfigurationFile()); // the folder is gone: not saved, and said so
 
             UseFolder(dir);
             c.LoadConfigurationFile();

@@ -60,18 +60,27 @@ namespace NorroDor.Tests.Libraries
 			UnitService.Instance.SetUnitSystem("UK (Imperial)");
 			var box = new UnitTextBox { MeasurementName = "Length", DecimalPlaces = 2 };
 			var label = new UnitLabel { LabelType = UnitLabel.LabelTypes.TextAndUnit, SeparatorType = UnitLabel.SeparatorTypes.Brackets, MainText = "Width", MeasurementName = "Length" };
+			var plainLabel = new UnitLabel { MainText = "Width", MeasurementName = "Length" }; // as the designer leaves its defaults
+			var closedBox = new UnitTextBox { MeasurementName = "Length", DecimalPlaces = 2, DoubleValueSI = 10 };
+			var closedLabel = new UnitLabel { MainText = "Width", MeasurementName = "Length" };
+			closedBox.Dispose();
+			closedLabel.Dispose();
 			int changes = 0;
 			box.onValueChanged += sender => changes++;
 
 			box.DoubleValueSI = 10;
 			Assert.Equal("32.81", box.Text);
 			Assert.Equal("Width (ft)", label.Text);
+			Assert.Equal("Width, ft", plainLabel.Text);
 			Assert.Equal(0, changes); // values set by code are not reported as edits
 
 			UnitService.Instance.SetUnitSystem("UK (Metric)");
 			Assert.Equal("10", box.Text);
 			Assert.Equal(10, box.DoubleValueSI, 3);
 			Assert.Equal("Width (m)", label.Text);
+			Assert.Equal("Width, m", plainLabel.Text);
+			Assert.Equal("32.81", closedBox.Text); // disposed controls no longer follow
+			Assert.Equal("Width, ft", closedLabel.Text);
 		}
 	}
 }

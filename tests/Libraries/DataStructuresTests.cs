@@ -43,14 +43,7 @@ namespace NorroDor.Tests.Libraries
 			route.Add(new RouteSectionData(Type.Carriageway) { Width = 6.75f, TravelDirection = RouteSectionData.TravelDirectionType.Towards });
 			route.Add(new RouteSectionData(Type.Parking) { Width = 5.6f, ParkingConfiguration = RouteSectionData.ParkingConfigurationType.Degree60, ParkingDirection = RouteSectionData.ParkingDirectionType.BackwardDiagonal, ParkingGroupEnabled = true, ParkingGroupSize = 4, ParkingGroupGap = 1.5f });
 			route.Add(new RouteSectionData(Type.Shared) { Width = 4, AppearanceShading = "Cross", AppearanceColor = Color.Tan });
-			// files hold colours as ARGB values, and Color == also compares the colour's name: use unnamed colours
-			route.LeftBuildingColor = route.RightBuildingColor = Color.FromArgb(-1);
-			route.ShadowColor = Color.FromArgb(Color.DarkGray.ToArgb());
-			foreach (RouteSectionData section in route)
-			{
-				section.AppearanceColor = Color.FromArgb(section.AppearanceColor.ToArgb());
-				section.TreesTrunkColor = Color.FromArgb(section.TreesTrunkColor.ToArgb());
-			}
+			route.ID = 42;
 			return mainData;
 		}
 
@@ -63,11 +56,13 @@ namespace NorroDor.Tests.Libraries
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // decimal comma must not leak into the file
 			try
 			{
+				Assert.ThrowsAny<IOException>(() => saved.Save(Path.Combine(l_Folder, "missing", "street.ssp")));
 				saved.Save(path);
 				var loaded = new MainData();
 				loaded.Load(path);
 
 				Assert.True(MainData.Equal(saved, loaded));
+				Assert.Equal(42, loaded[0].ID);
 				Assert.False(loaded[0].ShowTrees);
 				Assert.Equal(2.4f, loaded[0].DefaultParking.Width);
 				Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name); // caller's culture restored
@@ -164,9 +159,9 @@ namespace NorroDor.Tests.Libraries
 
 			for (int i = 0; i < 120; i++)
 				undo.Add(new UndoStep(current));
-			Assert.Equal(99, undo.Count);
-			Assert.Equal(98, undo.UndoActionIndex);
-			Assert.Throws<Exception>(() => undo.Remove(99));
+			Assert.Equal(100, undo.Count);
+			Assert.Equal(99, undo.UndoActionIndex);
+			Assert.Throws<Exception>(() => undo.Remove(100));
 		}
 
 		[Fact]

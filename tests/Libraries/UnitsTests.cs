@@ -52,6 +52,19 @@ namespace NorroDor.Tests.Libraries
 			var ex = Assert.Throws<Exception>(() => service.SetUnitSystem("Martian"));
 			Assert.Contains("Martian", ex.Message);
 			Assert.Equal("UK (Imperial)", service.GetCurrentUnitSystem().Name);
+
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // a decimal comma
+			try
+			{
+				var local = new UnitService();
+				local.SetUnitSystem("UK (Imperial)");
+				Assert.Equal(32.8084, local.ConvertFromSI(10, "Length"), 3);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -171,6 +171,18 @@ namespace NorroDor.Tests.Panels
         }
 
         [Fact]
+        public void ANewPanelReadsAStreetBeforeAnyUnitSystemChange()
+        {
+            mainData.Load(typeof(SampleFileCreator).Assembly.GetManifestResourceStream("NorroDor.Resources.Files.High Street.ssp"));
+            using (panelInput fresh = new panelInput())
+            {
+                fresh.panelGridInput.RefreshWithShadings(mainData);
+                fresh.ReadFromDataStructure(Route, mainData);
+                Assert.Equal(Route.Count, Field<TreeList>(fresh.panelGridInput, "treeList").Nodes.Count);
+            }
+        }
+
+        [Fact]
         public void NarrowParkingIsWidenedToItsMinimum()
         {
             Route.Clear();

@@ -176,6 +176,15 @@ namespace NorroDor.Tests.Program
             Assert.EndsWith(" - Elm Row", main.Text);
             Assert.Equal(dropped, Config.Instance.RunTimeSettings.RecentFiles.StringArrayValue[0]);
 
+            // a dropped CityCAD file whose import is cancelled leaves the street and its file as they were
+            string urb = Path.Combine(folder, "town.urb");
+            File.WriteAllText(urb, "<MainData><GroupData ID=\"1\" Name=\"North\" /><PhaseData ID=\"2\" Name=\"Phase 1\" />" +
+                "<RouteData Name=\"Mews\" ID=\"11\" Length=\"80\" GroupID=\"1\" PhaseID=\"2\"><RouteSectionData Type=\"Pavement\" Width=\"5\" /></RouteData></MainData>");
+            Answer(f => f is frmSSPImportCityCAD && Press(f, null));
+            Raise(main, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { urb }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
+            Assert.EndsWith(" - Elm Row", main.Text);
+            Assert.Equal(dropped, Config.Instance.RunTimeSettings.LoadedFileName);
+
             Click("mnu_toolbar_new");
             Assert.Equal(4, Data[0].Count);
             Assert.Equal("", Config.Instance.RunTimeSettings.LoadedFileName);

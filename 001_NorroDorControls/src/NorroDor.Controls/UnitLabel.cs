@@ -27,8 +27,8 @@ namespace NorroDor.Controls
 		}
 
 		#region Class variables
-		private LabelTypes l_LabelType;
-		private SeparatorTypes l_SeparatorType = SeparatorTypes.Space;
+		private LabelTypes l_LabelType = LabelTypes.TextAndUnit;
+		private SeparatorTypes l_SeparatorType = SeparatorTypes.Comma;
 		private string l_MainText;
 		private string l_MeasurementName = "";
 		#endregion
@@ -114,6 +114,7 @@ namespace NorroDor.Controls
 		/// <param name="disposing"></param>
 		protected override void Dispose(bool disposing)
 		{
+			UnitService.Instance.onUnitSystemChanged -= Instance_onUnitSystemChanged;
 			base.Dispose(disposing);
 		}
 

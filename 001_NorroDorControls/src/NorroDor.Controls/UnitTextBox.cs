@@ -228,6 +228,16 @@ namespace NorroDor.Controls
 		}
 
 		/// <summary>
+		/// Dispose
+		/// </summary>
+		/// <param name="disposing"></param>
+		protected override void Dispose(bool disposing)
+		{
+			UnitService.Instance.onUnitSystemChanged -= Instance_onUnitSystemChanged;
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
 		/// OnUnitSystemChanged
 		/// </summary>
 		protected void Instance_onUnitSystemChanged()

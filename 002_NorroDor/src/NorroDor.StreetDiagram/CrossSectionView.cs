@@ -96,31 +96,31 @@ namespace NorroDor.StreetDiagram
                     DropShadow(g, DrawingRectangle, (int)(Side * (kBuildingOffsetMin - HeightMin) * Scale), isShadowToLeft, (int)(aRoute.XBarLeft(0) * Scale) + DrawingRectangle.Left, (int)(Scale * (kBuildingOffsetMin - HeightMin)), ShadowBrush);
                 }
                 ShadowBrush.Dispose();
-                aBrush = Shadings.GetBrushFromName(aRoute.LeftBuildingShading, aRoute.LeftBuildingColor, Scale);
-
-                EraseSection(g, DrawingRectangle, 0, aRoute.LeftBuildingDepth, aRoute.LeftBuildingHeight - HeightMin, Scale, aBrush);
-
-                EraseSection(g, DrawingRectangle, aRoute.XBarLeft(0) - aRoute.LeftBuildingOffset, aRoute.LeftBuildingOffset, kBuildingOffsetMin - HeightMin, Scale, BrushEraser);
-
-                for (int i = 0; i <= aRoute.Count - 1; i++)
-                {
-                    EraseSection(g, DrawingRectangle, aRoute.XBarLeft(i), aRoute[i].Width, aRoute[i].Height - HeightMin, Scale, BrushEraser);
-                }
-
-                EraseSection(g, DrawingRectangle, aRoute.XBarRight(aRoute.Count - 1), aRoute.RightBuildingOffset, kBuildingOffsetMin - HeightMin, Scale, BrushEraser);
-
-                //color in the building
-                if (aRoute.RightBuildingDepth > 0)
-                {
-                    aBrush = Shadings.GetBrushFromName(aRoute.RightBuildingShading, aRoute.RightBuildingColor, Scale);
-                }
-                else
-                {
-                    aBrush = BrushEraser;
-                }
-
-                EraseSection(g, DrawingRectangle, aRoute.XBarRight(aRoute.Count - 1) + aRoute.RightBuildingOffset, aRoute.RightBuildingDepth, aRoute.RightBuildingHeight - HeightMin, Scale, aBrush);
             }
+            aBrush = Shadings.GetBrushFromName(aRoute.LeftBuildingShading, aRoute.LeftBuildingColor, Scale);
+
+            EraseSection(g, DrawingRectangle, 0, aRoute.LeftBuildingDepth, aRoute.LeftBuildingHeight - HeightMin, Scale, aBrush);
+
+            EraseSection(g, DrawingRectangle, aRoute.XBarLeft(0) - aRoute.LeftBuildingOffset, aRoute.LeftBuildingOffset, kBuildingOffsetMin - HeightMin, Scale, BrushEraser);
+
+            for (int i = 0; i <= aRoute.Count - 1; i++)
+            {
+                EraseSection(g, DrawingRectangle, aRoute.XBarLeft(i), aRoute[i].Width, aRoute[i].Height - HeightMin, Scale, BrushEraser);
+            }
+
+            EraseSection(g, DrawingRectangle, aRoute.XBarRight(aRoute.Count - 1), aRoute.RightBuildingOffset, kBuildingOffsetMin - HeightMin, Scale, BrushEraser);
+
+            //color in the building
+            if (aRoute.RightBuildingDepth > 0)
+            {
+                aBrush = Shadings.GetBrushFromName(aRoute.RightBuildingShading, aRoute.RightBuildingColor, Scale);
+            }
+            else
+            {
+                aBrush = BrushEraser;
+            }
+
+            EraseSection(g, DrawingRectangle, aRoute.XBarRight(aRoute.Count - 1) + aRoute.RightBuildingOffset, aRoute.RightBuildingDepth, aRoute.RightBuildingHeight - HeightMin, Scale, aBrush);
             if (ShowPedestrians | ShowTrees)
             {
                 DrawPeopleAndTrees(aRoute, g, DrawingRectangle, Scale, aPen1,ShowTrees, ShowPedestrians, ShowTreesShaded);

@@ -445,9 +445,11 @@ namespace NorroDor.StreetDiagram
             GraphicsPath gp = new GraphicsPath(Points, PointTypes);
             // fill with color
             if (isTreeShaded)
-                g.FillPath(new SolidBrush(routeSectionData.TreesTrunkColor), gp);
+                using (SolidBrush aBrush = new SolidBrush(routeSectionData.TreesTrunkColor))
+                    g.FillPath(aBrush, gp);
             // draw outline
             g.DrawPath(pen, gp);
+            gp.Dispose();
 
             // canopy
             // find the larger value of the dimensions
@@ -469,9 +471,11 @@ namespace NorroDor.StreetDiagram
             gp = new GraphicsPath(Points, PointTypes);
             // fill with color
             if (isTreeShaded)
-                g.FillPath(new SolidBrush(routeSectionData.TreesCanopyColor), gp);
+                using (SolidBrush aBrush = new SolidBrush(routeSectionData.TreesCanopyColor))
+                    g.FillPath(aBrush, gp);
             // draw outline
             g.DrawPath(pen, gp);
+            gp.Dispose();
 
         }
   
@@ -523,9 +527,11 @@ namespace NorroDor.StreetDiagram
             gp = new GraphicsPath(Points, PointTypes);
             // fill with color
             if (isTreeShaded)
-                g.FillPath(new SolidBrush(routeSectionData.TreesCanopyColor), gp);
+                using (SolidBrush aBrush = new SolidBrush(routeSectionData.TreesCanopyColor))
+                    g.FillPath(aBrush, gp);
             // draw outline
             g.DrawPath(pen, gp);
+            gp.Dispose();
 
             // trunk
             Scale = 0;
@@ -557,9 +563,11 @@ namespace NorroDor.StreetDiagram
             gp = new GraphicsPath(Points, PointTypes);
             // fill with color
             if (isTreeShaded)
-                g.FillPath(new SolidBrush(routeSectionData.TreesTrunkColor), gp);
+                using (SolidBrush aBrush = new SolidBrush(routeSectionData.TreesTrunkColor))
+                    g.FillPath(aBrush, gp);
             // draw outline
             g.DrawPath(pen, gp);
+            gp.Dispose();
         }
     }
 }

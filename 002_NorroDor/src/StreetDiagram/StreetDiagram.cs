@@ -103,6 +103,7 @@ namespace NorroDor.StreetDiagram
             g.DrawImageUnscaled(bmpTemp, 0, 0);
 
             gTemp.Dispose();
+            bmpTemp.Dispose();
         }
         public void Draw(RouteData aRoute, Graphics g, Point Position, Size PicSize)
         {
@@ -208,16 +209,21 @@ namespace NorroDor.StreetDiagram
                         bmpTopDownView = new Bitmap(wC, hC, PixelFormat.Format24bppRgb);
 
                     if (bmpTopDownView.Width != wC || bmpTopDownView.Height != hC)
+                    {
+                        bmpTopDownView.Dispose();
                         bmpTopDownView = new Bitmap(wC, hC, PixelFormat.Format24bppRgb);
+                    }
 
                     if (AnimateCars)
                     {
-                        TopDown.Draw(aRoute, Graphics.FromImage(bmpTopDownView), new Rectangle(0, 0, wC, hC), Scale, ShowTrees, ShowTreesShaded);
+                        using (Graphics gTopDown = Graphics.FromImage(bmpTopDownView))
+                            TopDown.Draw(aRoute, gTopDown, new Rectangle(0, 0, wC, hC), Scale, ShowTrees, ShowTreesShaded);
                     }
                     else
                     {
                         TopDown.Draw(aRoute, g, new Rectangle(xC, yC, wC, hC), Scale, ShowTrees, ShowTreesShaded);
-                        TopDown.Draw(aRoute, Graphics.FromImage(bmpTopDownView), new Rectangle(0, 0, wC, hC), Scale, ShowTrees, ShowTreesShaded);
+                        using (Graphics gTopDown = Graphics.FromImage(bmpTopDownView))
+                            TopDown.Draw(aRoute, gTopDown, new Rectangle(0, 0, wC, hC), Scale, ShowTrees, ShowTreesShaded);
                     }
                     TopDown.DrawingRectangleLast = new Rectangle(xC, yC, wC, hC);
 
@@ -261,7 +267,7 @@ namespace NorroDor.StreetDiagram
 
             if (ShowTitle)
                 // Draw Title at the end to prevent drop shadow overdrawing
-                Title.Draw(aRoute, g, new Rectangle(xC, MarginTop, wC, hC));
+                Title.Draw(aRoute, g, new Rectangle(xC, MarginTop, wC, titleHeight));
         }
 
 
@@ -305,7 +311,8 @@ namespace NorroDor.StreetDiagram
             aRoute.ShowScale = false;
 
             if (FitToPage)
-                g.DrawImage(DrawPrint(aRoute, pgSettings, (int)(dw * k), (int)(dh * k)), dx, dy);
+                using (Bitmap aPage = DrawPrint(aRoute, pgSettings, (int)(dw * k), (int)(dh * k)))
+                    g.DrawImage(aPage, dx, dy);
             else
             {
                 double dws = ((aRoute.XBarRight(aRoute.Count - 1) + aRoute.RightBuildingOffset + aRoute.RightBuildingDepth) / Math.Max(DrawScale, 1.0));
@@ -361,6 +368,7 @@ namespace NorroDor.StreetDiagram
                 GraphicsUnit.Pixel);
 
             g.Dispose();
+            bmp.Dispose();
 
             return bmp2;
         }
@@ -466,7 +474,10 @@ namespace NorroDor.StreetDiagram
                 bmpTopDownViewWithCars = new Bitmap(bmpTopDownView.Width, bmpTopDownView.Height, PixelFormat.Format24bppRgb);
 
             if (bmpTopDownViewWithCars.Size != bmpTopDownView.Size)
+            {
+                bmpTopDownViewWithCars.Dispose();
                 bmpTopDownViewWithCars = new Bitmap(bmpTopDownView.Width, bmpTopDownView.Height, PixelFormat.Format24bppRgb);
+            }
 
             Graphics gc = Graphics.FromImage(bmpTopDownViewWithCars);
             gc.DrawImageUnscaled(bmpTopDownView, 0, 0);

@@ -203,6 +203,7 @@ namespace NorroDor.UI.Forms
         private void cboPrinters_SelectedIndexChanged(object sender, EventArgs e)
         {
             PrinterSettings.PrinterName = cboPrinters.Text;
+            PageSettings.PrinterSettings = PrinterSettings;
             RefreshStats();
         }
 
@@ -238,6 +239,7 @@ namespace NorroDor.UI.Forms
                 this.RefreshStats();
                 this.StreetDiagramPrintPreview.Invalidate();
             }
+            dlg.Dispose();
         }
 
 		private void cmdCancel_Click(object sender, EventArgs e)

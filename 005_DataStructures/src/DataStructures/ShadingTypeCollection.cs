@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Collections;
+using System.Linq;
 
 namespace NorroDor.DataStructures
 {
@@ -150,8 +151,10 @@ namespace NorroDor.DataStructures
             aShadingType.PreviewBitmap = aPreviewBitmap;
             List.Add(aShadingType);
 
-            foreach (HatchStyle aHatchStyle in (HatchStyle[])Enum.GetValues(typeof(HatchStyle)))
+            foreach (HatchStyle aHatchStyle in ((HatchStyle[])Enum.GetValues(typeof(HatchStyle))).Distinct()) // Min, Max and LargeGrid repeat other styles
             {
+                aGraphics.Dispose();
+                aBrush.Dispose();
                 aPreviewBitmap = new Bitmap(16, 16);
                 aGraphics = Graphics.FromImage(aPreviewBitmap);
                 aBrush = new HatchBrush(aHatchStyle, Color.Black, Color.White);

@@ -37,7 +37,7 @@ namespace NorroDor.DataStructures
             List.Add(aUndoStep); 
 
             // remove undo steps
-            if (this.Count > MAX_UNDO_STEPS-1)
+            if (this.Count > MAX_UNDO_STEPS)
             {
                 Remove(0);
             }

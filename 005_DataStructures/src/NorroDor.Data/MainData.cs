@@ -207,6 +207,8 @@ namespace NorroDor.DataStructures
             {
                 //some error
                if (writer != null) writer.Close();
+                Thread.CurrentThread.CurrentCulture = preservedCulture; // back to the original culture
+                throw;
                 }
 
             writer = null;

@@ -112,6 +112,7 @@ namespace NorroDor.DataStructures
             writer.WriteAttributeString("Length", Length.ToString());
             writer.WriteAttributeString("isDrivingOnLeft", isDrivingOnLeft.ToString());
             writer.WriteAttributeString("Notes", Notes);
+            writer.WriteAttributeString("ID", ID.ToString());
             writer.WriteAttributeString("ShowTitle", ShowTitle.ToString());
             writer.WriteAttributeString("ShowCrossSection", ShowCrossSection.ToString());
             writer.WriteAttributeString("ShowRuler", ShowRuler.ToString());
@@ -713,7 +714,7 @@ namespace NorroDor.DataStructures
                     return isDrivingOnLeft;
             }
 
-            if (firstSectionTowards < firstSectionAway)
+            if (iSection - firstSectionTowards <= firstSectionAway - iSection) // the nearer lane
                 return !IsTravelDirectionAway(firstSectionTowards);
             else
                 return IsTravelDirectionAway(firstSectionAway);
@@ -827,7 +828,7 @@ namespace NorroDor.DataStructures
                 return false;
             if (Route1.LeftBuildingOffset != Route2.LeftBuildingOffset)
                 return false;
-            if (Route1.LeftBuildingColor != Route2.LeftBuildingColor)
+            if (Route1.LeftBuildingColor.ToArgb() != Route2.LeftBuildingColor.ToArgb())
                 return false;
             if (Route1.LeftBuildingShading != Route2.LeftBuildingShading)
                 return false;
@@ -839,7 +840,7 @@ namespace NorroDor.DataStructures
                 return false;
             if (Route1.RightBuildingDepth != Route2.RightBuildingDepth)
                 return false;
-            if (Route1.RightBuildingColor != Route2.RightBuildingColor)
+            if (Route1.RightBuildingColor.ToArgb() != Route2.RightBuildingColor.ToArgb())
                 return false;
             if (Route1.RightBuildingShading != Route2.RightBuildingShading)
                 return false;
@@ -869,7 +870,7 @@ namespace NorroDor.DataStructures
                 return false;
             if (Route1.SunLocationDateTime != Route2.SunLocationDateTime)
                 return false;
-            if (Route1.ShadowColor != Route2.ShadowColor)
+            if (Route1.ShadowColor.ToArgb() != Route2.ShadowColor.ToArgb())
                 return false;
             if (Route1.isShowShadow != Route2.isShowShadow)
                 return false;

@@ -63,7 +63,7 @@ namespace NorroDor.StreetDiagram
 
             X = DrawingRectangle.Left + ((int)((aRoute.XBarRight(aRoute.Count - 1) + aRoute.RightBuildingOffset) * Scale));
             aBrush = Shadings.GetBrushFromName(aRoute.RightBuildingShading, aRoute.RightBuildingColor, Scale);
-            if (aBrush == null || aRoute.RightBuildingDepth == 0) aBrush = new SolidBrush(Color.White);
+            if (aBrush == null || aRoute.RightBuildingDepth == 0) aBrush = Brushes.White;
             g.FillRectangle(aBrush, X, Y1, ((int)(aRoute.RightBuildingDepth * Scale)) + 1, (Y2 - Y1) + 1);
 
 

@@ -20,15 +20,15 @@ namespace NorroDor.StreetDiagram
         {
             double Faux = Orientation - (Math.Floor(Orientation / 360) * 360);
 
-            if (Math.Abs(Faux) < 22.5) return "N";
-            if (Math.Abs(Faux - 45) < 22.5) return "NE";
-            if (Math.Abs(Faux - 90) < 22.5) return "E";
-            if (Math.Abs(Faux - 135) < 22.5) return "SE";
-            if (Math.Abs(Faux - 180) < 22.5) return "S";
-            if (Math.Abs(Faux - 225) < 22.5) return "SW";
-            if (Math.Abs(Faux - 270) < 22.5) return "W";
-            if (Math.Abs(Faux - 315) < 22.5) return "NW";
-            if (Math.Abs(Faux - 360) < 22.5) return "N"; // Not Required
+            if (Math.Abs(Faux) <= 22.5) return "N";
+            if (Math.Abs(Faux - 45) <= 22.5) return "NE";
+            if (Math.Abs(Faux - 90) <= 22.5) return "E";
+            if (Math.Abs(Faux - 135) <= 22.5) return "SE";
+            if (Math.Abs(Faux - 180) <= 22.5) return "S";
+            if (Math.Abs(Faux - 225) <= 22.5) return "SW";
+            if (Math.Abs(Faux - 270) <= 22.5) return "W";
+            if (Math.Abs(Faux - 315) <= 22.5) return "NW";
+            if (Math.Abs(Faux - 360) <= 22.5) return "N"; // Not Required
 
             return "N"; // Never reached
         }
@@ -57,7 +57,9 @@ namespace NorroDor.StreetDiagram
 
             AddSquiggle(gPath, X, Y, Length, Width, PenWidth, isHorizontal);
            
-            g.DrawPath(new Pen(Color.Black, PenWidth), gPath);
+            using (Pen aPen = new Pen(Color.Black, PenWidth))
+                g.DrawPath(aPen, gPath);
+            gPath.Dispose();
             
             
         }
@@ -82,7 +84,7 @@ namespace NorroDor.StreetDiagram
             if (FontWidth + 2 > DX)
                 return;  // We can't put text there without extending it onto the Frame or another section
 
-            g.DrawString(val, aFont, new System.Drawing.SolidBrush(Color.Black), X + ((DX - FontWidth) / 2), Y);
+            g.DrawString(val, aFont, Brushes.Black, X + ((DX - FontWidth) / 2), Y);
         }
 
     }

@@ -232,6 +232,8 @@ namespace NorroDor.Units
             catch
             {
                 if (writer != null) writer.Close();
+                System.Threading.Thread.CurrentThread.CurrentCulture = callersCulture;
+                throw;
             }
             writer = null;
             // Restore the caller's culture
@@ -484,8 +486,8 @@ namespace NorroDor.Units
 					}
 					if (reader.Name == "Unit" && m != null)
 					{
-						try {temp_val = Double.Parse(reader["scale"]); } catch {temp_val = 1;};
-						try {temp_val_off = Double.Parse(reader["offset"]); } catch {temp_val_off = 0;};
+						try {temp_val = Double.Parse(reader["scale"], System.Globalization.CultureInfo.InvariantCulture); } catch {temp_val = 1;};
+						try {temp_val_off = Double.Parse(reader["offset"], System.Globalization.CultureInfo.InvariantCulture); } catch {temp_val_off = 0;};
 						m.Add(new Unit(reader["name"], temp_val, temp_val_off));
 					}
 					if (reader.Name == "UnitSystem")

@@ -181,7 +181,8 @@ namespace NorroDor.Configuration
             }
             catch
             {
-                // not saved
+                // not saved: the caller is told
+                throw;
             }
             finally
             {

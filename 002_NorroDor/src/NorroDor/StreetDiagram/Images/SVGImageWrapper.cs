@@ -37,6 +37,8 @@ namespace NorroDor.StreetDiagram.Images
             g.Transform = m2;
             svgBitmap.RenderToGraphics(g, (ISvgPaletteProvider)null, imageScale, DefaultBoolean.Default);
             g.Transform = m;
+            m.Dispose();
+            m2.Dispose();
         }
     }
 }

@@ -269,11 +269,13 @@ namespace NorroDor.StreetDiagram
                         if (RedrawRequired)
                         {
                             RedrawRequired = false;
-                            aStreetDiagram.DrawOffScreen(l_RouteData, this.CreateGraphics(), new Size(Width, Height));
+                            using (Graphics g = this.CreateGraphics())
+                                aStreetDiagram.DrawOffScreen(l_RouteData, g, new Size(Width, Height));
                         }
                         else
                         {
-                            aStreetDiagram.AdvanceAndDrawCars(l_RouteData, this.CreateGraphics());
+                            using (Graphics g = this.CreateGraphics())
+                                aStreetDiagram.AdvanceAndDrawCars(l_RouteData, g);
                         }
                     }
                 }
@@ -295,10 +297,11 @@ namespace NorroDor.StreetDiagram
         public Image GetImage(RouteData aRouteData, int PixelWidth, int PixelHeight)
         {
             Bitmap aBitmap = new Bitmap(PixelWidth, PixelHeight);
-            Graphics g = Graphics.FromImage(aBitmap);
-            g.FillRectangle(new SolidBrush(Color.White), 0, 0, PixelWidth, PixelHeight);
-            aStreetDiagram.Draw(aRouteData, g, new Size(PixelWidth, PixelHeight));
-            g.Dispose();
+            using (Graphics g = Graphics.FromImage(aBitmap))
+            {
+                g.FillRectangle(Brushes.White, 0, 0, PixelWidth, PixelHeight);
+                aStreetDiagram.Draw(aRouteData, g, new Size(PixelWidth, PixelHeight));
+            }
 
             return aBitmap;
         }

@@ -57,7 +57,7 @@ namespace NorroDor.StreetDiagram
 
         protected override void OnPaint(PaintEventArgs pe)
         {
-            pe.Graphics.FillRectangle(new SolidBrush(Color.White), 0, 0, Width, Height);
+            pe.Graphics.FillRectangle(Brushes.White, 0, 0, Width, Height);
             aStreetDiagram.DrawPrintPreview(l_RouteData, pe.Graphics, new Size(Width, Height), PageSettings, FitToPage, DrawScale);
             base.OnPaint(pe);
         }

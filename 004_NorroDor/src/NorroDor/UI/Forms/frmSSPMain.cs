@@ -896,11 +896,17 @@ namespace NorroDor.UI.Forms
 								NorroDor.Configuration.Configuration.Instance.DefaultsSettings.CopyToRouteData(mainData[0]);
 							}
 						}
+						else
+						{
+							// no street imported
+							return;
+						}
 					}
 					else
 					{
 						// file does not contain any roads
 						MessageBox.Show("CityCAD file \n\r" + LoadedFileName + "\r\ndoes not contain any street definitions.", "NorroDor - no street definitions found.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+						return;
 					}
 				}
 				else
@@ -1087,6 +1093,7 @@ namespace NorroDor.UI.Forms
 					printDoc.Print();
 				}
 			}
+			printDialog.Dispose();
 		}
 		//--------------------------------------------------------
 		private void PrintPreview()
@@ -1101,6 +1108,7 @@ namespace NorroDor.UI.Forms
 			PrintPreviewDialog printPreview = new PrintPreviewDialog();
 			printPreview.Document = printDoc;
 			printPreview.ShowDialog();
+			printPreview.Dispose();
 		}
 		//--------------------------------------------------------
 		private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)

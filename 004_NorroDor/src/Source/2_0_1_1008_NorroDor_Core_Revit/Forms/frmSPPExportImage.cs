@@ -125,7 +125,8 @@ namespace NorroDor.UI.Forms
                 // Save file
                 try
                 {
-                    l_StreetDiagramControl.GetImage((int)PixelWidth, (int)PixelHeight).Save(saveFileDialogImage.FileName, GetFormatFromExtension(Path.GetExtension(saveFileDialogImage.FileName)));
+                    using (Image anImage = l_StreetDiagramControl.GetImage((int)PixelWidth, (int)PixelHeight))
+                        anImage.Save(saveFileDialogImage.FileName, GetFormatFromExtension(Path.GetExtension(saveFileDialogImage.FileName)));
                 }
                 catch (Exception ex)
                 {

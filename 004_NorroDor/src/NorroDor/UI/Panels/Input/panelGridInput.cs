@@ -37,6 +37,7 @@ namespace NorroDor.UI.Panels.Input
         private RepositoryItemColorEdit cboColor;
         private RepositoryItemImageComboBox cboShading;
         private ImageList imgListShadings;
+        private Font fontBold;
         private Unit UnitLength;
         private Unit UnitArea;
         private Unit UnitCurrency;
@@ -90,6 +91,7 @@ namespace NorroDor.UI.Panels.Input
             UnitService.Instance.onUnitSystemChanged += Instance_onUnitSystemChanged;
             Configuration.Configuration.Instance.OnConfigurationChange += Instance_OnConfigurationChange;
             Instance_OnConfigurationChange("", "");
+            Instance_onUnitSystemChanged();
         }
 
         private void Instance_OnConfigurationChange(string NameOfOptionChanged, object NewValue)
@@ -246,6 +248,7 @@ namespace NorroDor.UI.Panels.Input
 
         public void RefreshWithShadings(MainData mainData)
         {
+            imgListShadings?.Dispose();
             imgListShadings = new ImageList();
             imgListShadings.ColorDepth = ColorDepth.Depth24Bit;
             imgListShadings.ImageSize = new Size(16, 16);
@@ -1026,7 +1029,7 @@ namespace NorroDor.UI.Panels.Input
 
             if (e.Node.Level == 0 && e.Column == treeList.Columns[0])
             {
-                e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                e.Appearance.Font = fontBold ?? (fontBold = new Font(e.Appearance.Font, FontStyle.Bold));
             }
             if (Value == "Spacing" || Value == "Height" || Value == "Offset" || Value == "Canopy width" || Value == "Canopy colour" || Value == "Gap between groups" || Value == "Spaces in groups of" || Value == "Trunk height" || Value == "Trunk base width" || Value == "Trunk colour")
             {
@@ -1593,6 +1596,8 @@ namespace NorroDor.UI.Panels.Input
             {
                 if (components != null)
                     components.Dispose();
+                UnitService.Instance.onUnitSystemChanged -= Instance_onUnitSystemChanged;
+                Configuration.Configuration.Instance.OnConfigurationChange -= Instance_OnConfigurationChange;
             }
             base.Dispose(disposing);
         }

@@ -858,12 +858,17 @@ namespace NorroDor.UI.Forms
                             if (!frmImportCityCAD.isImportDefaultSettings)
                                 Configuration.Configuration.Instance.DefaultsSettings.CopyToRouteData(mainData[0]);
                         }
+                        else
+                            return; // no street imported
                     }
                     else
+                    {
                         MessageBox.Show("CityCAD file \n\r" + FileName + "\r\ndoes not contain any street definitions.",
                                         "NorroDor - no street definitions found.",
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Information);
+                        return;
+                    }
                 }
                 else
                     mainData.Load(FileName, -1, aRouteData, true, true, true);
@@ -1015,6 +1020,7 @@ namespace NorroDor.UI.Forms
             if (CheckPrintSize(aRouteData))
                 if (printDialog.ShowDialog() == DialogResult.OK)
                     printDoc.Print();
+            printDialog.Dispose();
         }
 
         private void PrintPreview()
@@ -1032,6 +1038,7 @@ namespace NorroDor.UI.Forms
             printDoc.PrintController = new StandardPrintController(); // else Mono's preview prints through the print dialog's controller
             printPreviewDialog1.ShowDialog();
             printDoc.PrintController = aPrintController; // Mono's preview leaves its own controller on the document
+            printPreviewDialog1.Dispose();
         }
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -1333,7 +1340,16 @@ namespace NorroDor.UI.Forms
             Configuration.Configuration.Instance.AppearanceSettings.isMaximized.Value = (WindowState == FormWindowState.Maximized);
             Configuration.Configuration.Instance.AppearanceSettings.LeftPanelWidth.Value = dockPanelInput.Width;
             Configuration.Configuration.Instance.AppearanceSettings.BottomPanelHeight.Value = dockPanelOutput.Height;
-            Configuration.Configuration.Instance.SaveConfigurationFile();
+            try
+            {
+                Configuration.Configuration.Instance.SaveConfigurationFile();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Settings not saved\r\n(" + ex.Message + ")",
+                    "NorroDor - error during settings saving",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void frmSplash_onSplashClosing(object sender)

@@ -144,6 +144,7 @@ namespace NorroDor.UI.Panels.Input
 
             if (mainData != null)
             {
+                imgListShadings?.Dispose();
                 imgListShadings = new ImageList();
                 imgListShadings.ColorDepth = ColorDepth.Depth24Bit;
                 imgListShadings.ImageSize = new System.Drawing.Size(16, 16);

@@ -130,7 +130,7 @@ namespace NorroDor.UI.Panels.Output
 
 			this.lastQueriedWidth = lastInputWidth;
 
-			string requestText = "{\"width\": " + lastQueriedWidth.ToString("0.###") + "}";
+			string requestText = "{\"width\": " + lastQueriedWidth.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) + "}";
 
 			string url = Configuration.Configuration.Instance.RunTimeSettings.DatabaseURL.StringValue;
 			this.asyncHttpControl.Post(url, requestText);
