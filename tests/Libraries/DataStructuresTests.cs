@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Threading;
 using NorroDor.DataStructures;
@@ -52,9 +51,7 @@ namespace NorroDor.Tests.Libraries
 		{
 			var saved = SampleStreet();
 			var path = Path.Combine(l_Folder, "street.ssp");
-			var culture = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // decimal comma must not leak into the file
-			try
+			Ui.InCulture("de-DE", () => // decimal comma must not leak into the file
 			{
 				Assert.ThrowsAny<IOException>(() => saved.Save(Path.Combine(l_Folder, "missing", "street.ssp")));
 				saved.Save(path);
@@ -66,11 +63,7 @@ namespace NorroDor.Tests.Libraries
 				Assert.False(loaded[0].ShowTrees);
 				Assert.Equal(2.4f, loaded[0].DefaultParking.Width);
 				Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name); // caller's culture restored
-			}
-			finally
-			{
-				Thread.CurrentThread.CurrentCulture = culture;
-			}
+			});
 			Assert.Contains("Width=\"6.75\"", File.ReadAllText(path));
 		}
 

@@ -53,18 +53,12 @@ namespace NorroDor.Tests.Libraries
 			Assert.Contains("Martian", ex.Message);
 			Assert.Equal("UK (Imperial)", service.GetCurrentUnitSystem().Name);
 
-			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // a decimal comma
-			try
+			Ui.InCulture("de-DE", () =>
 			{
 				var local = new UnitService();
 				local.SetUnitSystem("UK (Imperial)");
 				Assert.Equal(32.8084, local.ConvertFromSI(10, "Length"), 3);
-			}
-			finally
-			{
-				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-			}
+			});
 		}
 
 		[Fact]

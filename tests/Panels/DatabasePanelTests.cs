@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -111,17 +110,11 @@ namespace NorroDor.Tests.Panels
             Assert.StartsWith("18m Kärntner Straße", shown[2]);
             Assert.Equal(10, shown.Length);
 
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // the request keeps its decimal point (21.5)
-            try
+            Ui.InCulture("de-DE", () => // the request keeps its decimal point (21.5)
             {
                 Assert.Null(Find());
                 Assert.Equal(shown, Streets.Items.Cast<object>().Select(o => o.ToString()).ToArray());
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
 
         [Fact]

@@ -179,11 +179,6 @@ namespace NorroDor.Configuration
                 }
                 writer.WriteEndElement();
             }
-            catch
-            {
-                // not saved: the caller is told
-                throw;
-            }
             finally
             {
                 if (writer != null) writer.Close();
