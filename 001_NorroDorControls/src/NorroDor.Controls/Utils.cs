@@ -86,9 +86,9 @@ namespace NorroDor.Controls
 					denominator = double.Parse(instring.Substring(slash + 1, instring.Length - slash - 1));
 			}
 
-			if (denominator <= 0)
+			if (denominator == 0) // no denominator (yet): the numerator counts as whole
 			{
-				return wholePart + numerator;
+				denominator = 1;
 			}
 
 			if (wholePart >= 0.0)
@@ -97,7 +97,7 @@ namespace NorroDor.Controls
 			}
 			else
 			{
-				return wholePart - numerator / denominator;
+				return wholePart - Math.Abs(numerator / denominator);
 			}
 		}
 	}

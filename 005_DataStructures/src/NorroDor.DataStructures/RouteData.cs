@@ -196,7 +196,7 @@ namespace NorroDor.DataStructures
             }
             catch
             {
-                Length = 180f;
+                Length = 0.0f;
             }
 
             try

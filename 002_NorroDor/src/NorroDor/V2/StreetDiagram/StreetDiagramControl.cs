@@ -235,10 +235,9 @@ namespace NorroDor.StreetDiagram
 
         public void Draw(RouteData aRouteData, ShadingTypeCollection Shadings)
         {
-            if (l_RouteData == null)
-                l_RouteData = new RouteData();
-
-            RouteData.Copy(aRouteData, l_RouteData);
+            RouteData aRouteDataCopy = new RouteData(); // a fresh copy: the draw thread may still be rendering the last one
+            RouteData.Copy(aRouteData, aRouteDataCopy);
+            l_RouteData = aRouteDataCopy;
 
             aStreetDiagram.Shadings = Shadings;
             aStreetDiagram.ShowTitle = mnu_title.Checked = aRouteData.ShowTitle;

@@ -1050,6 +1050,7 @@ namespace NorroDor.UI.Forms
 			frmPageSetup.PageSettings = pgSettings;
 			frmPageSetup.PrinterSettings = prtSettings;
 			frmPageSetup.ReadFromDataStructure(mainData[0], mainData.ShadingTypes);
+			bool isPrintStats = mainData[0].PrintStats; // the dialog's "Add Data" box changes the street at once
 			if (frmPageSetup.ShowDialog() == DialogResult.OK)
 			{
 				frmPageSetup.WriteToDataStructure(mainData[0]);
@@ -1057,6 +1058,7 @@ namespace NorroDor.UI.Forms
 			}
 			else
 			{
+				mainData[0].PrintStats = isPrintStats;
 				NorroDor.Configuration.Configuration.Instance.PrintingSettings.CopyFromRouteData(mainData[0]);
 			}
 			isDragDropEnabled = true;

@@ -986,13 +986,17 @@ namespace NorroDor.UI.Forms
             frmPageSetup.PageSettings = pgSettings;
             frmPageSetup.PrinterSettings = prtSettings;
             frmPageSetup.ReadFromDataStructure(mainData[0], mainData.ShadingTypes);
+            bool isPrintStats = mainData[0].PrintStats; // the dialog's "Add Data" box changes the street at once
             if (frmPageSetup.ShowDialog() == DialogResult.OK)
             {
                 frmPageSetup.WriteToDataStructure(mainData[0]);
                 RefreshTitleBar();
             }
             else
+            {
+                mainData[0].PrintStats = isPrintStats;
                 Configuration.Configuration.Instance.PrintingSettings.CopyFromRouteData(mainData[0]);
+            }
             isDragDropEnabled = true;
         }
 
