@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
-using System.Threading;
 using NorroDor.Configuration;
 using NorroDor.DataStructures;
 using Xunit;
@@ -57,13 +55,9 @@ namespace NorroDor.Tests.Configuration
             c.SunShadowSettings.Latitude.Value = 48.5;
             c.SunShadowSettings.LocationDateTime.Value = new DateTime(2020, 3, 4, 5, 6, 0);
 
-            CultureInfo caller = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            c.SaveConfigurationFile();
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Ui.InCulture("de-DE", () => c.SaveConfigurationFile());
             c.AppearanceSettings.WindowWidth.Value = 1;
-            c.LoadConfigurationFile();
-            Thread.CurrentThread.CurrentCulture = caller;
+            Ui.InCulture("en-US", () => c.LoadConfigurationFile());
 
             Assert.True(File.Exists(Path.Combine(dir, "NorroDor.Config.xml")));
             Assert.Equal("/streets/High Street.ssp", c.RunTimeSettings.RecentFiles.StringArrayValue[0]);
