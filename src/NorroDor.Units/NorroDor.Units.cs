@@ -29,11 +29,11 @@ namespace NorroDor.Units
 		}
 		public void SetCurrentUnit(String UnitSymbol)
 		{
-			foreach (Unit unit_loopVariable in this)
+			foreach (Unit unit in this)
 			{
-				if (unit_loopVariable.Symbol == UnitSymbol)
+				if (unit.Symbol == UnitSymbol)
 				{
-					CurrentUnit = unit_loopVariable;
+					CurrentUnit = unit;
 					return;
 				}
 			}
@@ -75,11 +75,11 @@ namespace NorroDor.Units
 		}
 		public Measurement GetMeasurement(String name)
 		{
-            foreach (Measurement meas_loopVariable in this)
+            foreach (Measurement meas in this)
 			{
-				if (meas_loopVariable.Name == name)
+				if (meas.Name == name)
 				{
-					return meas_loopVariable;
+					return meas;
 				}
 			}
 			return null;
@@ -186,11 +186,11 @@ namespace NorroDor.Units
         }
         public UnitSystem GetUnitSystem(String name)
         {
-            foreach (UnitSystem unitsys_loopVariable in this)
+            foreach (UnitSystem unitsys in this)
             {
-                if (unitsys_loopVariable.Name == name)
+                if (unitsys.Name == name)
                 {
-                    return unitsys_loopVariable;
+                    return unitsys;
                 }
             }
             return null;
@@ -222,9 +222,9 @@ namespace NorroDor.Units
                 writer.WriteComment("NorroDor custom unit systems version " + System.Windows.Forms.Application.ProductVersion);
                 writer.WriteComment("Created " + DateTime.Now.ToLongDateString());
                 writer.WriteStartElement("UnitSystemCollection");
-                foreach (UnitSystem u_loopVariable in this)
+                foreach (UnitSystem u in this)
                 {
-                    u_loopVariable.Save(writer);
+                    u.Save(writer);
                 }
                 writer.WriteEndElement();
                 if (writer != null) writer.Close();
@@ -339,16 +339,16 @@ namespace NorroDor.Units
 		{
             Measurement m;
 
-			foreach (UnitSystem unitsystem_loopVariable in UnitSystems)
+			foreach (UnitSystem unitsystem in UnitSystems)
 			{
-				if (unitsystem_loopVariable.Name == name)
+				if (unitsystem.Name == name)
 				{
-					foreach (UnitMapping unitmapping_loopVariable in unitsystem_loopVariable)
+					foreach (UnitMapping unitmapping in unitsystem)
 					{
-						m = Measurements.GetMeasurement(unitmapping_loopVariable.MeasurementName);
+						m = Measurements.GetMeasurement(unitmapping.MeasurementName);
 						if (m != null)
 						{
-							m.SetCurrentUnit(unitmapping_loopVariable.UnitName);
+							m.SetCurrentUnit(unitmapping.UnitName);
 						}
 					}
 					if (onUnitSystemChanged != null)
@@ -359,16 +359,16 @@ namespace NorroDor.Units
 					return;
 				}
 			}
-            foreach (UnitSystem unitsystem_loopVariable in CustomUnitSystems)
+            foreach (UnitSystem unitsystem in CustomUnitSystems)
 			{
-				if (unitsystem_loopVariable.Name == name)
+				if (unitsystem.Name == name)
 				{
-					foreach (UnitMapping unitmapping_loopVariable in unitsystem_loopVariable)
+					foreach (UnitMapping unitmapping in unitsystem)
 					{
-						m = Measurements.GetMeasurement(unitmapping_loopVariable.MeasurementName);
+						m = Measurements.GetMeasurement(unitmapping.MeasurementName);
 						if (m != null)
 						{
-							m.SetCurrentUnit(unitmapping_loopVariable.UnitName);
+							m.SetCurrentUnit(unitmapping.UnitName);
 						}
 					}
 					if (onUnitSystemChanged != null)
@@ -392,18 +392,18 @@ namespace NorroDor.Units
 		}
 		public UnitSystem GetUnitSystem(String UnitSystemName)
 		{
-			foreach (UnitSystem unitsys_loopVariable in UnitSystems)
+			foreach (UnitSystem unitsys in UnitSystems)
 			{
-				if (unitsys_loopVariable.Name == UnitSystemName)
+				if (unitsys.Name == UnitSystemName)
 				{
-					return unitsys_loopVariable;
+					return unitsys;
 				}
 			}
-			foreach (UnitSystem unitsys_loopVariable in CustomUnitSystems)
+			foreach (UnitSystem unitsys in CustomUnitSystems)
 			{
-				if (unitsys_loopVariable.Name == UnitSystemName)
+				if (unitsys.Name == UnitSystemName)
 				{
-					return unitsys_loopVariable;
+					return unitsys;
 				}
 			}
 			return null;
@@ -414,11 +414,11 @@ namespace NorroDor.Units
 		}
 		public Measurement GetMeasurement(String MeasurementName)
 		{
-            foreach (Measurement meas_loopVariable in Measurements)
+            foreach (Measurement meas in Measurements)
 			{
-				if (meas_loopVariable.Name == MeasurementName)
+				if (meas.Name == MeasurementName)
 				{
-					return meas_loopVariable;
+					return meas;
 				}
 			}
 			return null;
