@@ -244,7 +244,7 @@ namespace NorroDor.Units
             System.Xml.XmlTextReader reader = null;
             UnitSystem u = null;
             System.String name;
-            System.IO.FileStream if1 = null;
+            System.IO.FileStream fileStream = null;
             Clear();
             //Remember the caller's culture, in case this is called during other file I/O transactions
             System.Globalization.CultureInfo callersCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -255,8 +255,8 @@ namespace NorroDor.Units
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = invariantCulture;
-                if1 = new System.IO.FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                reader = new System.Xml.XmlTextReader(if1);
+                fileStream = new System.IO.FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                reader = new System.Xml.XmlTextReader(fileStream);
                 reader.XmlResolver = null;
                 while (reader.Read())
                 {
@@ -292,7 +292,7 @@ namespace NorroDor.Units
                 reader = null;
                 //Restore caller's culture
                 System.Threading.Thread.CurrentThread.CurrentCulture = callersCulture;
-                if (if1 != null) if1.Close();
+                if (fileStream != null) fileStream.Close();
             }
             return;
         }
