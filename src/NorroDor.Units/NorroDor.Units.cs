@@ -470,7 +470,7 @@ namespace NorroDor.Units
             System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(embeddedFileStream);
 			Measurement m = null;
 			UnitSystem u = null;
-			double temp_val, temp_val_off;
+			double scale, offset;
 
 			UnitSystems.Clear();
 			Measurements.Clear();
@@ -486,9 +486,9 @@ namespace NorroDor.Units
 					}
 					if (reader.Name == "Unit" && m != null)
 					{
-						try {temp_val = Double.Parse(reader["scale"], System.Globalization.CultureInfo.InvariantCulture); } catch {temp_val = 1;};
-						try {temp_val_off = Double.Parse(reader["offset"], System.Globalization.CultureInfo.InvariantCulture); } catch {temp_val_off = 0;};
-						m.Add(new Unit(reader["name"], temp_val, temp_val_off));
+						try {scale = Double.Parse(reader["scale"], System.Globalization.CultureInfo.InvariantCulture); } catch {scale = 1;};
+						try {offset = Double.Parse(reader["offset"], System.Globalization.CultureInfo.InvariantCulture); } catch {offset = 0;};
+						m.Add(new Unit(reader["name"], scale, offset));
 					}
 					if (reader.Name == "UnitSystem")
 					{
