@@ -59,7 +59,7 @@ namespace NorroDor.Configuration
                 if (l_Type == typeof(float))
                 {
                     l_DoubleValue = (float)l_Value;
-                    l_IntValue = (int)(float)l_DoubleValue;
+                    l_IntValue = (int)l_DoubleValue;
                 }
                 if (l_Type == typeof(bool))
                 {
@@ -69,7 +69,7 @@ namespace NorroDor.Configuration
                 if (l_Type == typeof(int))
                 {
                     l_IntValue = (int)l_Value;
-                    l_DoubleValue = (double)l_IntValue;
+                    l_DoubleValue = l_IntValue;
 
                 }
                 if (l_Type == typeof(System.Drawing.Color))
