@@ -46,18 +46,18 @@ namespace NorroDor.Configuration
             }
             writer.WriteStartElement(this.Name);
 
-            foreach (ConfigurationSetting T in this)
+            foreach (ConfigurationSetting setting in this)
             {
-                if (T.StringArrayValue != null)
+                if (setting.StringArrayValue != null)
                 {
-                    for (Int32 i = 0; i <= (T.StringArrayValue.Length - 1); i++)
+                    for (Int32 i = 0; i <= (setting.StringArrayValue.Length - 1); i++)
                     {
-                        writer.WriteAttributeString(T.Name + i.ToString(), T.StringArrayValue[i].ToString());
+                        writer.WriteAttributeString(setting.Name + i.ToString(), setting.StringArrayValue[i].ToString());
                     };
                 }
                 else
                 {
-                    writer.WriteAttributeString(T.Name, T.ToString());
+                    writer.WriteAttributeString(setting.Name, setting.ToString());
                 }
             }
             writer.WriteEndElement();
@@ -65,25 +65,25 @@ namespace NorroDor.Configuration
 
         public void Load(XmlTextReader reader)
         {
-            foreach (ConfigurationSetting T in this)
+            foreach (ConfigurationSetting setting in this)
             {
-                if (T.StringArrayValue != null)
+                if (setting.StringArrayValue != null)
                 {
-                    string[] s = new string[T.StringArrayValue.Length];
-                    for (Int32 i = 0; i <= (T.StringArrayValue.Length - 1); i++)
+                    string[] s = new string[setting.StringArrayValue.Length];
+                    for (Int32 i = 0; i <= (setting.StringArrayValue.Length - 1); i++)
                     {
-                        s[i] = reader[T.Name + i.ToString()];
+                        s[i] = reader[setting.Name + i.ToString()];
 
                         if (s[i] == null)
                         {
                             s[i] = "";
                         }
                     }
-                    T.Value = s;
+                    setting.Value = s;
                 }
                 else
                 {
-                    T.Value = T.Parse(reader[T.Name]);
+                    setting.Value = setting.Parse(reader[setting.Name]);
                 }
 
             }
@@ -92,9 +92,9 @@ namespace NorroDor.Configuration
 
         public void SetDefaults()
         {
-            foreach (ConfigurationSetting T in this)
+            foreach (ConfigurationSetting setting in this)
             {
-                T.Value = T.DefaultValue;
+                setting.Value = setting.DefaultValue;
             }
         }
 
