@@ -22,7 +22,7 @@ namespace NorroDor.DataStructures
             //to each RouteData containing one or more RouteSectionData objects
             //that in turn contain the geometry of the 3D model
 
-            RouteData tmpMainData = null;
+            RouteData tmpRouteData = null;
             RouteSectionData tmpRouteSectionData = null;
             bool isCityCAD = false;
 
@@ -42,24 +42,24 @@ namespace NorroDor.DataStructures
 		                case "StreetscapeData":
                             isCityCAD = true;
                             Clear();
-                            tmpMainData = new RouteData();
-                            if (SourceRoute != null) RouteData.Copy(SourceRoute, tmpMainData);
-                            tmpMainData.ClearAll();
-                            Add(tmpMainData);
+                            tmpRouteData = new RouteData();
+                            if (SourceRoute != null) RouteData.Copy(SourceRoute, tmpRouteData);
+                            tmpRouteData.ClearAll();
+                            Add(tmpRouteData);
                             break;
 
  		                case "RouteData":  // main route data
-                            tmpMainData = new RouteData();
-                            if (SourceRoute != null) RouteData.Copy(SourceRoute, tmpMainData);
-                            tmpMainData.ClearAll();
-                            tmpMainData.Load(reader);
-                            if (RouteID == -1 || RouteID == tmpMainData.ID)
-                                Add(tmpMainData);
-                            else tmpMainData = null;
+                            tmpRouteData = new RouteData();
+                            if (SourceRoute != null) RouteData.Copy(SourceRoute, tmpRouteData);
+                            tmpRouteData.ClearAll();
+                            tmpRouteData.Load(reader);
+                            if (RouteID == -1 || RouteID == tmpRouteData.ID)
+                                Add(tmpRouteData);
+                            else tmpRouteData = null;
                             break;
 
 			            case "RouteSectionData":  // each route section data
-                            if (tmpMainData == null)
+                            if (tmpRouteData == null)
                                 break;
                             tmpRouteSectionData = new RouteSectionData();
 				            tmpRouteSectionData.Load(reader);
@@ -68,12 +68,12 @@ namespace NorroDor.DataStructures
                                 tmpRouteSectionData.AppearanceColor = Color.White;
                                 tmpRouteSectionData.AppearanceShading = "Solid";
                             }
-                            tmpMainData.Add(tmpRouteSectionData);
+                            tmpRouteData.Add(tmpRouteSectionData);
                             break;
 
                         // legacy relics from pre-beta files, for compatibility
                         case "DefaultDrawingRoute":
-                            tmpMainData = new RouteData();
+                            tmpRouteData = new RouteData();
                             break;
 
                         case "DefaultPavement":
@@ -129,12 +129,12 @@ namespace NorroDor.DataStructures
 
                         // For Shadows and Sun settings
                         case "DefaultsData":
-                            if (!isImportSunShadow || tmpMainData == null)
+                            if (!isImportSunShadow || tmpRouteData == null)
                                 break;
-                            try { tmpMainData.ShadowColor = Color.FromArgb(Int32.Parse(reader["ShadowColor"])); }
-                            catch { tmpMainData.ShadowColor = Color.LightGray; } // default
-                            try { tmpMainData.isShowShadow = Boolean.Parse(reader["isShowShadow"]); }
-                            catch { tmpMainData.isShowShadow = true; } // default
+                            try { tmpRouteData.ShadowColor = Color.FromArgb(Int32.Parse(reader["ShadowColor"])); }
+                            catch { tmpRouteData.ShadowColor = Color.LightGray; } // default
+                            try { tmpRouteData.isShowShadow = Boolean.Parse(reader["isShowShadow"]); }
+                            catch { tmpRouteData.isShowShadow = true; } // default
                             break;
 
                         case "SettingsData":
@@ -156,13 +156,13 @@ namespace NorroDor.DataStructures
                             break;
 
                         case "Street":  // StreetscapeData XML tag
-                            if (isCityCAD && tmpMainData != null)
+                            if (isCityCAD && tmpRouteData != null)
                             {
                                 tmpRouteSectionData = new RouteSectionData(RouteSectionData.RouteSectionType.Reservation);
                                 tmpRouteSectionData.Width = float.Parse(reader["CentralReservationWidth"]);
-                                tmpMainData.Length = float.Parse(reader["Length"]);
-                                tmpMainData.Notes = reader["Notes"];
-                                tmpMainData.Add(tmpRouteSectionData);
+                                tmpRouteData.Length = float.Parse(reader["Length"]);
+                                tmpRouteData.Notes = reader["Notes"];
+                                tmpRouteData.Add(tmpRouteSectionData);
                             }
                             break;
 			        }
