@@ -173,9 +173,9 @@ namespace NorroDor.DataStructures
         {
             XmlTextWriter writer = null;
             CultureInfo preservedCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo LV = CultureInfo.InvariantCulture;
+            CultureInfo invariantCulture = CultureInfo.InvariantCulture;
 
-            Thread.CurrentThread.CurrentCulture = LV; // set the right saving culture, so that "." is the decimal separator
+            Thread.CurrentThread.CurrentCulture = invariantCulture; // set the right saving culture, so that "." is the decimal separator
             try
             {
                 //Open an access stream to file
@@ -195,8 +195,8 @@ namespace NorroDor.DataStructures
                 writer.WriteStartElement("MainData");
 
                 //Get SaveXML to output the node and child nodes
-                foreach (RouteData mData in this)
-                    mData.Save(writer);
+                foreach (RouteData aRouteData in this)
+                    aRouteData.Save(writer);
 
                 writer.WriteEndElement();
 
@@ -225,13 +225,13 @@ namespace NorroDor.DataStructures
             XmlTextReader reader = null;
             FileStream fs = null;
             CultureInfo preservedCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo LV = CultureInfo.InvariantCulture;
+            CultureInfo invariantCulture = CultureInfo.InvariantCulture;
 
-            Thread.CurrentThread.CurrentCulture = LV; // set the right saving culture, so that "." is the decimal separator        
+            Thread.CurrentThread.CurrentCulture = invariantCulture; // set the right saving culture, so that "." is the decimal separator        
             try
             {
                 //Load the data file into this filestream
-                Thread.CurrentThread.CurrentCulture = LV;
+                Thread.CurrentThread.CurrentCulture = invariantCulture;
                 fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                 reader = new XmlTextReader(fs);
                 reader.XmlResolver = null;
@@ -251,9 +251,9 @@ namespace NorroDor.DataStructures
         {
             XmlTextReader reader = null;
             CultureInfo preservedCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo LV = CultureInfo.InvariantCulture;
+            CultureInfo invariantCulture = CultureInfo.InvariantCulture;
 
-            Thread.CurrentThread.CurrentCulture = LV;  
+            Thread.CurrentThread.CurrentCulture = invariantCulture;  
             try
             {
                 // load directly from data stream
@@ -291,13 +291,13 @@ namespace NorroDor.DataStructures
             FileStream fs = null;
             CityCADStreetInfo[] routes = null;
             CultureInfo preservedCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo LV = CultureInfo.InvariantCulture;
+            CultureInfo invariantCulture = CultureInfo.InvariantCulture;
 
-            Thread.CurrentThread.CurrentCulture = LV; // set the right saving culture, so that "." is the decimal separator
+            Thread.CurrentThread.CurrentCulture = invariantCulture; // set the right saving culture, so that "." is the decimal separator
             try
             {
                 //Load the data file into this filestream
-                Thread.CurrentThread.CurrentCulture = LV;
+                Thread.CurrentThread.CurrentCulture = invariantCulture;
                 fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
 
                 routes = LoadCityCADRoutes(fs);
