@@ -652,15 +652,15 @@ namespace NorroDor.DataStructures
                 }
             }
 
-            bool isAllHave = false;
+            bool isSameTypeBefore = false;
             for (int i = 0; i <= Math.Min(iSection - 1, this.Count - 1); i++)
                 if (this[i].Type == this[iSection].Type)
                 {
                     isAway = !isAway;
-                    isAllHave = true;
+                    isSameTypeBefore = true;
                 }
 
-            if (!isAllHave)
+            if (!isSameTypeBefore)
                 isAway = isPrevAway;
             if (!isDrivingOnLeft)
                 isAway = !isAway;
