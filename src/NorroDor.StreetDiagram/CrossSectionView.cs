@@ -313,12 +313,12 @@ namespace NorroDor.StreetDiagram
                             double pedestrianStripWidth = aSection.Width / maxPedestrians;
                             for (int j = 0; j < maxPedestrians; j++)
                             {
-                                int ggd = 0;
-                                Math.DivRem(i + j, 7, out ggd);
+                                int pedestrianIndex = 0;
+                                Math.DivRem(i + j, 7, out pedestrianIndex);
                                 int X = (int)((route.XBarLeft(i) + pedestrianStripWidth * (j + 0.5)) * Scale) + DrawingRectangle.X;
                                 if (j != iTree)
                                 {
-                                    SVGImageManager.Instance.GetPedestrianSVG(ggd).Draw(g, X, BottomY, Scale);
+                                    SVGImageManager.Instance.GetPedestrianSVG(pedestrianIndex).Draw(g, X, BottomY, Scale);
                                 }
                             }
                         }
