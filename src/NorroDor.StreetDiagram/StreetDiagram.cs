@@ -579,7 +579,7 @@ namespace NorroDor.StreetDiagram
                             (acar.Type == 1 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.Carriageway) ||
                             (acar.Type == 2 && route[acar.SectionIndex].Type != RouteSectionData.RouteSectionType.CycleLane))
                             bRemoveCar = true; //section type has changed
-                        if (acar.Progress < -0.5 || acar.Progress > CAR_END_PROGRESS)
+                        if (acar.Progress < CAR_START_PROGRESS || acar.Progress > CAR_END_PROGRESS)
                             bRemoveCar = true;
                     }
                     else
