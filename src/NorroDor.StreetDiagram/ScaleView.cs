@@ -57,16 +57,16 @@ namespace NorroDor.StreetDiagram
             ysc = DrawingRectangle.Y - 1; //pixel
 
             g.DrawString("0", FontSmall, aBrush, xsc - 3, ysc);
-            double Zero = BarWidth * ConversionFactor * 0.5; //unit
-            SizeF sz = g.MeasureString(Zero.ToString("0"), FontSmall);
+            double LabelValue = BarWidth * ConversionFactor * 0.5; //unit
+            SizeF sz = g.MeasureString(LabelValue.ToString("0"), FontSmall);
             sumw = (int)(BarWidth * Scale * 0.5);//pixel
             if (sz.Width < 0.3 * BarWidth * Scale)
-                g.DrawString(Zero.ToString("0"), FontSmall, aBrush, (int)(xsc + sumw - sz.Width * 0.5), ysc);//pixel
+                g.DrawString(LabelValue.ToString("0"), FontSmall, aBrush, (int)(xsc + sumw - sz.Width * 0.5), ysc);//pixel
 
-            Zero = BarWidth * ConversionFactor; //unit
-            sz = g.MeasureString(Zero.ToString("0") + " " + UnitSymbol, FontSmall);
+            LabelValue = BarWidth * ConversionFactor; //unit
+            sz = g.MeasureString(LabelValue.ToString("0") + " " + UnitSymbol, FontSmall);
             sumw = (int)(BarWidth * Scale);//pixel
-            g.DrawString(Zero.ToString("0") + " " + UnitSymbol, FontSmall, aBrush, (int)(xsc + sumw - sz.Width * 0.5), ysc);//pixel
+            g.DrawString(LabelValue.ToString("0") + " " + UnitSymbol, FontSmall, aBrush, (int)(xsc + sumw - sz.Width * 0.5), ysc);//pixel
         }
     }
 }
