@@ -38,15 +38,15 @@ namespace NorroDor.StreetDiagram
 
             if (isHorizontal)
             {
-                gPath.AddLine(X, Y, X + (int)(Length / 2), Y + (int)(Width / 2));
-                gPath.AddLine(X + (int)(Length / 2), Y + (int)(Width / 2), X + (int)(Length / 2), Y - (int)(Width / 2));
-                gPath.AddLine(X + (int)(Length / 2), Y - (int)(Width / 2), X + Length, Y);
+                gPath.AddLine(X, Y, X + Length / 2, Y + Width / 2);
+                gPath.AddLine(X + Length / 2, Y + Width / 2, X + Length / 2, Y - Width / 2);
+                gPath.AddLine(X + Length / 2, Y - Width / 2, X + Length, Y);
             }
             else
             {
-                gPath.AddLine(X, Y, X - (int)(Width / 2), Y + (int)(Length / 2));
-                gPath.AddLine(X - (int)(Width / 2), Y + (int)(Length / 2), X + (int)(Width / 2), Y + (int)(Length / 2));
-                gPath.AddLine(X + (int)(Width / 2), Y + (int)(Length / 2), X, Y + Length);
+                gPath.AddLine(X, Y, X - Width / 2, Y + Length / 2);
+                gPath.AddLine(X - Width / 2, Y + Length / 2, X + Width / 2, Y + Length / 2);
+                gPath.AddLine(X + Width / 2, Y + Length / 2, X, Y + Length);
             }
         }
 
@@ -69,8 +69,8 @@ namespace NorroDor.StreetDiagram
         {
             Pen aPen = new Pen(Color.Black, PenWidth);
 
-            g.DrawLine(aPen, X, Y - (int)(Height / 2), X, Y + (int)(Height / 2));
-            g.DrawLine(aPen, X + (int)(Width / 2), Y - (int)(Height / 3), X - (int)(Width / 2), Y + (int)(Height / 3));
+            g.DrawLine(aPen, X, Y - Height / 2, X, Y + Height / 2);
+            g.DrawLine(aPen, X + Width / 2, Y - Height / 3, X - Width / 2, Y + Height / 3);
 
             aPen.Dispose();
 
