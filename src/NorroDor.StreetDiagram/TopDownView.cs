@@ -173,7 +173,7 @@ namespace NorroDor.StreetDiagram
             if (!aRouteSection.ParkingGroupEnabled || aRouteSection.ParkingGroupGap <= 0)
             {
 
-                SpaceCount = (int)(DrawingRectangle.Height / DensityDistance) + 1;
+                SpaceCount = DrawingRectangle.Height / DensityDistance + 1;
 
                 for (int i = 0; i < SpaceCount + 1; i++)
                 {
