@@ -36,7 +36,7 @@ namespace NorroDor.StreetDiagram
             }
             float HeightLast = 0;
             float HeightNext = 0;
-            float kBuildingOffsetMin = (float)0.1;
+            float kBuildingOffsetMin = 0.1F;
 
             HeightMin = 0;
             HeightMin = Math.Min(Math.Min(HeightMin, aRoute.LeftBuildingHeight), aRoute.RightBuildingHeight);
@@ -200,9 +200,9 @@ namespace NorroDor.StreetDiagram
         private void DrawSection(float HeightLeft, float Height, float HeightRight, float Left, float Width, Graphics g, Rectangle DrawingRectangle, double Scale, Pen SolidPen, Pen DashPen)
         {
             bool isSection = false;
-            int LeftY = Math.Max(DrawingRectangle.Bottom - (int)(Math.Max(HeightLeft, (float)(0)) * Scale), DrawingRectangle.Top);
-            int RightY = Math.Max(DrawingRectangle.Bottom - (int)(Math.Max(HeightRight, (float)(0)) * Scale), DrawingRectangle.Top);
-            int TopY = DrawingRectangle.Bottom - (int)((Math.Max(Height, (float)(0))) * Scale);
+            int LeftY = Math.Max(DrawingRectangle.Bottom - (int)(Math.Max(HeightLeft, 0F) * Scale), DrawingRectangle.Top);
+            int RightY = Math.Max(DrawingRectangle.Bottom - (int)(Math.Max(HeightRight, 0F) * Scale), DrawingRectangle.Top);
+            int TopY = DrawingRectangle.Bottom - (int)((Math.Max(Height, 0F)) * Scale);
             if (TopY < DrawingRectangle.Top)
             {
                 TopY = DrawingRectangle.Top;

@@ -16,9 +16,9 @@ namespace NorroDor.StreetDiagram
 
         public DataView()
         {
-            FontSmall = new Font("Microsoft Sans Serif", (float)6);
-            FontMedium = new Font("Microsoft Sans Serif", (float)8.25);
-            FontLarge = new Font("Microsoft Sans Serif", (float)10, FontStyle.Bold);
+            FontSmall = new Font("Microsoft Sans Serif", 6F);
+            FontMedium = new Font("Microsoft Sans Serif", 8.25F);
+            FontLarge = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold);
         }
 
         internal void Draw(Graphics g, Rectangle DrawingRectangle, string[,,] DataString, string ScaleString, string IdentString)
