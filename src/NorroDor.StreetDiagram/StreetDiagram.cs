@@ -410,17 +410,17 @@ namespace NorroDor.StreetDiagram
                     scaleText += " @ " + pgSettings.PaperSize.PaperName + " (original print size)";
             }
             //left to right
-            int x, w;
-            x = w = 0;
+            int width, height;
+            width = height = 0;
             if (!aRouteData.PrintFitToPage)
             {
-                x = (int)(DrawScale * paperToScreenRatio);
-                w = (int)((pH - mT - mB) * paperToScreenRatio);
+                width = (int)(DrawScale * paperToScreenRatio);
+                height = (int)((pH - mT - mB) * paperToScreenRatio);
             }
             else
             {
-                x = (int)((pW - mL - mR) * paperToScreenRatio);
-                w = (int)((pH - mT - mB) * paperToScreenRatio);
+                width = (int)((pW - mL - mR) * paperToScreenRatio);
+                height = (int)((pH - mT - mB) * paperToScreenRatio);
             }
             //top to bottom
             int t = 0;
@@ -431,7 +431,7 @@ namespace NorroDor.StreetDiagram
             //ignore stats that cannot fit to the page w/o resizing
             if(isPrintStats)
             {
-                if(aDataView.GetHeight(aRouteData.PrintData) > w - 50 || aDataView.GetWidth(aRouteData.PrintData) > x || aRouteData.PrintData == null)
+                if(aDataView.GetHeight(aRouteData.PrintData) > height - 50 || aDataView.GetWidth(aRouteData.PrintData) > width || aRouteData.PrintData == null)
                 {
                     isPrintStats = false;
                 }
@@ -449,17 +449,17 @@ namespace NorroDor.StreetDiagram
             if (!aRouteData.PrintFitToPage)
             {
                 int xm = (int)((pW + mL - mR) * 0.5 * paperToScreenRatio);
-                Draw(aRouteData, g, new Point(xm - (int)(DrawScale * 0.5 * paperToScreenRatio), (int)(paperToScreenRatio * mT)), new Size(x, w - t));
+                Draw(aRouteData, g, new Point(xm - (int)(DrawScale * 0.5 * paperToScreenRatio), (int)(paperToScreenRatio * mT)), new Size(width, height - t));
                 aDataView.Draw(g, new Rectangle(new Point(
                     xm - (int)(DrawScale * 0.5 * paperToScreenRatio),
-                    (int)(paperToScreenRatio * mT) + w - t + 20), new Size(x, 1000)),
+                    (int)(paperToScreenRatio * mT) + height - t + 20), new Size(width, 1000)),
                     statData, scaleText, "NorroDor");
             }
             else
             {
-                Draw(aRouteData, g, new Point((int)(mL * paperToScreenRatio), (int)(paperToScreenRatio * mT)), new Size(x, w - t));
+                Draw(aRouteData, g, new Point((int)(mL * paperToScreenRatio), (int)(paperToScreenRatio * mT)), new Size(width, height - t));
                 aDataView.Draw(g, new Rectangle(new Point((int)(mL * paperToScreenRatio),
-                    (int)(paperToScreenRatio * mT) + w - t + 20), new Size(x, 1000)),
+                    (int)(paperToScreenRatio * mT) + height - t + 20), new Size(width, 1000)),
                     statData, scaleText, "NorroDor");
             }
         }
