@@ -708,10 +708,10 @@ namespace NorroDor.UI.Forms
 
 			if (isDragDropEnabled)
 			{
-				Array _Data = ((Array) e.Data.GetData(DataFormats.FileDrop));
-				if (_Data != null)
+				Array fileNames = ((Array) e.Data.GetData(DataFormats.FileDrop));
+				if (fileNames != null)
 				{
-					string filename = _Data.GetValue(0).ToString();
+					string filename = fileNames.GetValue(0).ToString();
 					this.Activate();
 
 					// load file if it exists and has correct extension
@@ -1129,7 +1129,7 @@ namespace NorroDor.UI.Forms
 			// check if printer exists
 			try
 			{
-				string xx = pgSettings.PaperSize.PaperName;
+				string aPaperName = pgSettings.PaperSize.PaperName;
 			}
 			catch (Exception x)
 			{
