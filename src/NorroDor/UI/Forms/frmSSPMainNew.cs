@@ -1035,14 +1035,14 @@ namespace NorroDor.UI.Forms
             printDoc.DefaultPageSettings = (PageSettings)pgSettings.Clone();
             if (pgSettings.Landscape && Type.GetType("Mono.Runtime") != null) // Mono's preview page has the paper's portrait size
                 printDoc.DefaultPageSettings.PaperSize = new PaperSize(pgSettings.PaperSize.PaperName, pgSettings.PaperSize.Height, pgSettings.PaperSize.Width);
-            PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
+            PrintPreviewDialog printPreview = new PrintPreviewDialog();
 
-            printPreviewDialog1.Document = printDoc;
+            printPreview.Document = printDoc;
             PrintController aPrintController = printDoc.PrintController;
             printDoc.PrintController = new StandardPrintController(); // else Mono's preview prints through the print dialog's controller
-            printPreviewDialog1.ShowDialog();
+            printPreview.ShowDialog();
             printDoc.PrintController = aPrintController; // Mono's preview leaves its own controller on the document
-            printPreviewDialog1.Dispose();
+            printPreview.Dispose();
         }
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
