@@ -1554,10 +1554,10 @@ namespace NorroDor.UI.Panels.Input
 
         private float GetFloatValueSI(TreeListNode aNode, int ColumnIndex)
         {
-            var Scale = GetUnitFromNode(aNode);
-            if (Scale != null)
+            var aUnit = GetUnitFromNode(aNode);
+            if (aUnit != null)
             {
-                return GetFloatValue(aNode, ColumnIndex) / (float)Scale.Scale;
+                return GetFloatValue(aNode, ColumnIndex) / (float)aUnit.Scale;
             }
             else
             {
@@ -1577,10 +1577,10 @@ namespace NorroDor.UI.Panels.Input
 
         private void SetFloatValueSI(float Value, TreeListNode aNode, int ColumnIndex)
         {
-            var Scale = GetUnitFromNode(aNode);
-            if (Scale != null)
+            var aUnit = GetUnitFromNode(aNode);
+            if (aUnit != null)
             {
-                SetFloatValue(Value * (float)Scale.Scale, aNode, ColumnIndex);
+                SetFloatValue(Value * (float)aUnit.Scale, aNode, ColumnIndex);
             }
             else
             {
