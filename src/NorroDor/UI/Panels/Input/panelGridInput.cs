@@ -1054,10 +1054,10 @@ namespace NorroDor.UI.Panels.Input
 
             if (varNode.Level == 0 && e.Column == treeList.Columns[0])
             {
-                var varRouteData = new RouteSectionData();
-                WriteToDataStructure(varNode, varRouteData);
-                varRouteData.Type = RouteSectionData.RouteSectionStringToType(e.Value.ToString());
-                ReadFromDataStructure(varNode, varRouteData);
+                var varRouteSection = new RouteSectionData();
+                WriteToDataStructure(varNode, varRouteSection);
+                varRouteSection.Type = RouteSectionData.RouteSectionStringToType(e.Value.ToString());
+                ReadFromDataStructure(varNode, varRouteSection);
                 NotifyValueChanged(treeList);
                 treeList.Refresh();
             }
