@@ -1428,18 +1428,18 @@ namespace NorroDor.UI.Panels.Input
 
         private TreeListNode GetRootNode(int Index)
         {
-            var varRootNode = 0;
+            var varRootNodeCount = 0;
             for (var I = 0; I <= treeList.Nodes.Count - 1; I++)
             {
                 if (treeList.Nodes[I].Level == 0)
                 {
-                    if (Index == varRootNode)
+                    if (Index == varRootNodeCount)
                     {
                         return treeList.Nodes[I];
                     }
                     else
                     {
-                        varRootNode += 1;
+                        varRootNodeCount += 1;
                     }
                 }
             }
@@ -1448,20 +1448,20 @@ namespace NorroDor.UI.Panels.Input
 
         private int CountRootNodes()
         {
-            var varRootNode = 0;
+            var varRootNodeCount = 0;
             for (var I = 0; I <= treeList.Nodes.Count - 1; I++)
             {
                 if (treeList.Nodes[I].Level == 0)
                 {
-                    varRootNode += 1;
+                    varRootNodeCount += 1;
                 }
             }
-            return varRootNode;
+            return varRootNodeCount;
         }
 
         private int RootNodeIndex(TreeListNode aNode)
         {
-            var varRootNode = 0;
+            var varRootNodeCount = 0;
 
             if (aNode == null)
                 return -1;
@@ -1475,11 +1475,11 @@ namespace NorroDor.UI.Panels.Input
                 {
                     if (treeList.Nodes[I] == aNode)
                     {
-                        return varRootNode;
+                        return varRootNodeCount;
                     }
                     else
                     {
-                        varRootNode += 1;
+                        varRootNodeCount += 1;
                     }
                 }
             }
