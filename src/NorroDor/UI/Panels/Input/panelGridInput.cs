@@ -87,7 +87,7 @@ namespace NorroDor.UI.Panels.Input
             
             InitializeGrid();
             InitializeRepositoryControls();
-            Resize += panelInput_Resize;
+            Resize += panelGridInput_Resize;
             UnitService.Instance.onUnitSystemChanged += Instance_onUnitSystemChanged;
             Configuration.Configuration.Instance.OnConfigurationChange += Instance_OnConfigurationChange;
             Instance_OnConfigurationChange("", "");
@@ -905,7 +905,7 @@ namespace NorroDor.UI.Panels.Input
             e.ImageIndex = treeList.Painter.NodeDragImages.Images.Count - 1;
         }
 
-        private void panelInput_Resize(object sender, EventArgs e)
+        private void panelGridInput_Resize(object sender, EventArgs e)
         {
             treeList.Columns[0].Width = (int)(this.Width * 0.5);
             treeList.Columns[1].Width = (int)(this.Width * 0.3);
