@@ -914,11 +914,11 @@ namespace NorroDor.UI.Panels.Input
 
         private void treeList_CustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
         {
-            var Value = "";
+            var NodeName = "";
             
                 if (e.Node.GetValue(treeList.Columns[0]) != null)
                 {
-                    Value = e.Node.GetValue(treeList.Columns[0]).ToString();
+                    NodeName = e.Node.GetValue(treeList.Columns[0]).ToString();
                 }
             
 
@@ -948,36 +948,36 @@ namespace NorroDor.UI.Panels.Input
 
                 else if (e.Column.FieldName == treeList.Columns[1].FieldName)
                 {
-                    if (Value == "Level")
+                    if (NodeName == "Level")
                     {
                         e.RepositoryItem = cboLevel;
                     }
-                    if (Value == "Cost" | Value == "Appearance")
+                    if (NodeName == "Cost" | NodeName == "Appearance")
                     {
                         e.RepositoryItem = cboDefaultCustom;
                     }
-                    if (Value == "Trees" | Value == "Grouping")
+                    if (NodeName == "Trees" | NodeName == "Grouping")
                     {
                         e.RepositoryItem = cboEnabledDisabled;
                     }
-                    if (Value == "Type")
+                    if (NodeName == "Type")
                     {
                         e.RepositoryItem = cboParkingDoubled;
                     }
-                    if (Value == "Canopy colour" | Value == "Trunk colour" | Value == "Colour")
+                    if (NodeName == "Canopy colour" | NodeName == "Trunk colour" | NodeName == "Colour")
                     {
                         e.RepositoryItem = cboColor;
                     }
-                    if (Value == "Configuration")
+                    if (NodeName == "Configuration")
                     {
                         e.RepositoryItem = cboParkingConfiguration;
                     }
-                    if (Value == "Parking Direction")
+                    if (NodeName == "Parking Direction")
                     {
                         e.RepositoryItem = cboParkingDirection;
                     }
                    
-                    if (Value == "Spacing" | Value == "Height" | Value == "Offset" | Value == "Canopy width" | Value == "Gap between groups" | Value == "Trunk height" | Value == "Trunk base width")
+                    if (NodeName == "Spacing" | NodeName == "Height" | NodeName == "Offset" | NodeName == "Canopy width" | NodeName == "Gap between groups" | NodeName == "Trunk height" | NodeName == "Trunk base width")
                     {
                         if (e.Node.ParentNode.GetValue(treeList.Columns[1]).ToString() == cboEnabledDisabled.Items[0].ToString())
                         {
@@ -989,29 +989,29 @@ namespace NorroDor.UI.Panels.Input
                         }
                     }
 
-                    if (Value == "Construction" | Value == "Maintenance / pa" | Value == "Cycle Parking Spaces")
+                    if (NodeName == "Construction" | NodeName == "Maintenance / pa" | NodeName == "Cycle Parking Spaces")
                     {
                         e.RepositoryItem = txtInputNumerical;
                     }
 
-                    if (Value == "Spaces in groups of")
+                    if (NodeName == "Spaces in groups of")
                     {
                         e.RepositoryItem = cboParkingSpaces;
                     }
 
-                    if (Value == "Direction")
+                    if (NodeName == "Direction")
                     {
                         e.RepositoryItem = cboTravelDirection;
                     }
 
-                    if (Value == "Shading")
+                    if (NodeName == "Shading")
                     {
                         e.RepositoryItem = cboShading;
                     }
                 }
                 else if (e.Column.FieldName == treeList.Columns[2].FieldName)
                 {
-                    if (Value == "Construction" || Value == "Maintenance / pa")
+                    if (NodeName == "Construction" || NodeName == "Maintenance / pa")
                     {
                         e.RepositoryItem = cboPerLengthPerArea;
                     }
@@ -1021,17 +1021,17 @@ namespace NorroDor.UI.Panels.Input
 
         private void treeList_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
         {
-            var Value = "";
+            var NodeName = "";
             if (e.Node.GetValue(treeList.Columns[0]) != null)
             {
-                Value = e.Node.GetValue(treeList.Columns[0]).ToString();
+                NodeName = e.Node.GetValue(treeList.Columns[0]).ToString();
             }
 
             if (e.Node.Level == 0 && e.Column == treeList.Columns[0])
             {
                 e.Appearance.Font = fontBold ?? (fontBold = new Font(e.Appearance.Font, FontStyle.Bold));
             }
-            if (Value == "Spacing" || Value == "Height" || Value == "Offset" || Value == "Canopy width" || Value == "Canopy colour" || Value == "Gap between groups" || Value == "Spaces in groups of" || Value == "Trunk height" || Value == "Trunk base width" || Value == "Trunk colour")
+            if (NodeName == "Spacing" || NodeName == "Height" || NodeName == "Offset" || NodeName == "Canopy width" || NodeName == "Canopy colour" || NodeName == "Gap between groups" || NodeName == "Spaces in groups of" || NodeName == "Trunk height" || NodeName == "Trunk base width" || NodeName == "Trunk colour")
             {
                 if (e.Node.ParentNode.GetValue(treeList.Columns[1]).ToString() == cboEnabledDisabled.Items[0].ToString())
                 {
