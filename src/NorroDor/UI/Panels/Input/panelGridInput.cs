@@ -800,8 +800,7 @@ namespace NorroDor.UI.Panels.Input
 
             try
             {
-                var FocusNode = treeList.GetNodeByVisibleIndex(TempFocusedNodeIndex);
-                treeList.SetFocusedNode(FocusNode);
+                treeList.SetFocusedNode(treeList.GetNodeByVisibleIndex(TempFocusedNodeIndex));
             }
             catch
             {
