@@ -132,8 +132,7 @@ namespace NorroDor.UI.Panels.Output
 
 			string requestText = "{\"width\": " + lastQueriedWidth.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) + "}";
 
-			string url = Configuration.Configuration.Instance.RunTimeSettings.DatabaseURL.StringValue;
-			this.asyncHttpControl.Post(url, requestText);
+			this.asyncHttpControl.Post(Configuration.Configuration.Instance.RunTimeSettings.DatabaseURL.StringValue, requestText);
 		}
 
 		private void NotifyValueChanged(object sender, EventArgs e)
