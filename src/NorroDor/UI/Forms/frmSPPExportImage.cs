@@ -56,7 +56,7 @@ namespace NorroDor.UI.Forms
 
         public void ReadFromDataStructure(StreetDiagramControl aStreetDiagramControl)
         {
-            UnlinkValueChanedEvents();
+            UnlinkValueChangedEvents();
 
             l_StreetDiagramControl = aStreetDiagramControl;
 
@@ -84,7 +84,7 @@ namespace NorroDor.UI.Forms
             isEventsLinked = true;
         }
 
-        private void UnlinkValueChanedEvents()
+        private void UnlinkValueChangedEvents()
         {
             if (isEventsLinked == false) return;
 
