@@ -60,10 +60,10 @@ namespace NorroDor.UI.Forms
 
             l_StreetDiagramControl = aStreetDiagramControl;
 
-            Graphics temp_Graphics = this.CreateGraphics();
-            DPIWidth = temp_Graphics.DpiX;
-            DPIHeight = temp_Graphics.DpiY;
-            temp_Graphics.Dispose();
+            Graphics aGraphics = this.CreateGraphics();
+            DPIWidth = aGraphics.DpiX;
+            DPIHeight = aGraphics.DpiY;
+            aGraphics.Dispose();
             lblDisplayResolution.Text = "Display Resolution: " + DPIWidth.ToString("#.##") + " dpi x " + DPIHeight.ToString("#.##") + " dpi.";
             SetDimensions();
 
