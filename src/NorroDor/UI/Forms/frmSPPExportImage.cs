@@ -244,7 +244,7 @@ namespace NorroDor.UI.Forms
                 yUnitsMultiplier = (2.54 / DPIHeight);
             }
 
-            PixelWidth = txtWidth.DoubleValue / xUnitsMultiplier; ;
+            PixelWidth = txtWidth.DoubleValue / xUnitsMultiplier;
             PixelHeight = txtHeight.DoubleValue / yUnitsMultiplier;
         }
 
