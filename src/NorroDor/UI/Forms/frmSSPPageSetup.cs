@@ -207,7 +207,7 @@ namespace NorroDor.UI.Forms
             RefreshStats();
         }
 
-        private void cmdPrinter_Click(object sender, EventArgs e)
+        private void cmdMargins_Click(object sender, EventArgs e)
         {
             PageSetupDialog dlg = new PageSetupDialog();
             dlg.PageSettings = this.PageSettings;
@@ -274,7 +274,7 @@ namespace NorroDor.UI.Forms
 			this.UpdateStreetDiagram();
 		}
 
-		private void cmdPreview_Click(object sender, EventArgs e)
+		private void cmdPrintPreview_Click(object sender, EventArgs e)
 		{
             WriteToConfiguration();
             OnPrintPreviewRequested?.Invoke(this);
@@ -399,7 +399,7 @@ namespace NorroDor.UI.Forms
             this.cmdPrintPreview.Size = new Size(104, 24);
             this.cmdPrintPreview.TabIndex = 5;
             this.cmdPrintPreview.Text = "Print Pre&view";
-            this.cmdPrintPreview.Click += new System.EventHandler(this.cmdPreview_Click);
+            this.cmdPrintPreview.Click += new System.EventHandler(this.cmdPrintPreview_Click);
             // 
             // panelFill
             // 
@@ -453,7 +453,7 @@ namespace NorroDor.UI.Forms
             this.cmdMargins.Size = new Size(112, 24);
             this.cmdMargins.TabIndex = 4;
             this.cmdMargins.Text = "&Paper && Margins...";
-            this.cmdMargins.Click += new System.EventHandler(this.cmdPrinter_Click);
+            this.cmdMargins.Click += new System.EventHandler(this.cmdMargins_Click);
             // 
             // lblSummary
             // 
