@@ -268,7 +268,7 @@ namespace NorroDor.UI.Forms
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.Anchor = (System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
+			this.cmdOK.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this.cmdOK.Location = new System.Drawing.Point(503, 8);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(72, 24);
@@ -278,7 +278,7 @@ namespace NorroDor.UI.Forms
 			// 
 			// cmdCancel
 			// 
-			this.cmdCancel.Anchor = (System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
+			this.cmdCancel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point(423, 8);
 			this.cmdCancel.Name = "cmdCancel";
