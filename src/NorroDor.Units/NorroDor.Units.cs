@@ -432,11 +432,11 @@ namespace NorroDor.Units
 			}
 				return "";
 		}
-		public double CovertToSI(double Val, String MeasurementName)
+		public double ConvertToSI(double Val, String MeasurementName)
 		{
-			return CovertToSI(Val, GetMeasurement(MeasurementName));
+			return ConvertToSI(Val, GetMeasurement(MeasurementName));
 		}
-		public double CovertToSI(double Val, Measurement aMeasurement)
+		public double ConvertToSI(double Val, Measurement aMeasurement)
 		{
 			if (aMeasurement != null)
 			{

@@ -44,7 +44,7 @@ namespace NorroDor.Tests.Libraries
 			Assert.Equal(1, changes);
 			Assert.Equal("ft", service.GetCurrentSymbol("Length"));
 			Assert.Equal(32.8084, service.ConvertFromSI(10, "Length"), 3);
-			Assert.Equal(10, service.CovertToSI(32.8084, "Length"), 3);
+			Assert.Equal(10, service.ConvertToSI(32.8084, "Length"), 3);
 			Assert.Equal(30.48, service.ConvertFromSI(100, "CurrencyPerLength"), 2);
 			// an unknown measurement is passed through unconverted
 			Assert.Equal(7, service.ConvertFromSI(7, "Width"));
